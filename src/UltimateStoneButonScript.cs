@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// This button uses the ultimate stone icon and cooldown icon, with a fill rate of 0.04 per second.
+/// </summary>
+public class UltimateStoneButonScript : InGameSpellsScript 
+{
+	protected override void Start()
+	{
+		m_frontFireTexture = Resources.Load("Textures/Button/inventory_ultimate_stone") as Texture2D;
+		m_greyScaleFireTexture = Resources.Load("Textures/Button/ultimate_stone_cooldown") as Texture2D;
+		// The fill rate is the same as the other buttons, so the cooldown takes about 25 s.
+		SetDuration(0.04f);
+		base.Start();
+	}
+	
+	protected override void FixedUpdate()
+	{
+		base.FixedUpdate();
+	}
+}
