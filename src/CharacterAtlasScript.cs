@@ -136,85 +136,85 @@ public class CharacterAtlasScript : MonoBehaviour
     {
         switch (p_type)
         {
-            case (int)Character.CLASSIC:
+            case (int)Constants.CLASSIC:
                 m_obj = m_classic[GetNextClassic()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Character.FLAMING:
+            case (int)Constants.FLAMING:
                 m_obj = m_flaming[GetNextFlaming()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Character.COLDCUT:
+            case (int)Constants.COLDCUT:
                 m_obj = m_coldcut[GetNextColdcut()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Character.ZAPPY:
+            case (int)Constants.ZAPPY:
                 m_obj = m_zappy[GetNextZappy()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Character.HARD:
+            case (int)Constants.HARD:
                 m_obj = m_hard[GetNextHard()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Character.ZOMBIE:
+            case (int)Constants.ZOMBIE:
                 m_obj = m_zombie[GetNextZombie()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Character.MUMMY:
+            case (int)Constants.MUMMY:
                 m_obj = m_mummy[GetNextMummy()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Character.BOXER:
+            case (int)Constants.BOXER:
                 m_obj = m_boxer[GetNextBoxer()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Character.MAD:
+            case (int)Constants.MAD:
                 m_obj = m_mad[GetNextMad()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Character.PSYCHO:
+            case (int)Constants.PSYCHO:
                 m_obj = m_psycho[GetNextPyscho()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Character.GIANTRC:
+            case (int)Constants.BOSS_RC:
                 m_obj = m_giantRc[GetNextGiantRc()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Character.FEARLESS:
+            case (int)Constants.BOSS_FEARLESS:
                 m_obj = m_fearlessRc[GetNextFearlessRc()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Character.GOLDEN:
+            case (int)Constants.GOLDEN:
                 m_obj = m_golden[GetNextGolden()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Character.KITTEN:
+            case (int)Constants.KITTEN:
                 m_obj = m_kitten[GetNextKitten()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
@@ -224,7 +224,7 @@ public class CharacterAtlasScript : MonoBehaviour
 
         // Kinds ordered before GOLDEN in the Character enum get enemy stats set for their kind;
         // GOLDEN, KITTEN and any later kinds keep their prefab settings.
-        if (p_type < (int)Character.GOLDEN)
+        if (p_type < (int)Constants.GOLDEN)
         {
             // The instance must have an EnemyScript component for the stats call to work.
             m_enemyStatsScript = m_obj.GetComponent(typeof(EnemyScript)) as EnemyScript;

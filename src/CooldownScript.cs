@@ -85,11 +85,11 @@ public class CooldownScript : MonoBehaviour
 			}
 			else if(m_durationTime <= 0f)
 			{
-				// && binds tighter than ||, so a POWER_TYPE above BATCH_SHOT passes this test on
+				// && binds tighter than ||, so a POWER_TYPE above ODIN_TYPE passes this test on
 				// its own, without the other checks.
 				if(!GameCoreScript.GetInstance().isPowerUp && equipCheck <= 0 && 
 					PlayerStatsScript.POWER_TYPE > 0 && PlayerStatsScript.POWER_TYPE <= 4 || 
-					PlayerStatsScript.POWER_TYPE > (int)Powerup.BATCH_SHOT)
+					PlayerStatsScript.POWER_TYPE > (int)Constants.ODIN_TYPE)
 				{
 					// The counter makes the reset to bullet type 0 happen once per activation;
 					// SetEnable clears it again.
@@ -109,7 +109,7 @@ public class CooldownScript : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		if( GameCoreScript.GetInstance().waveState != 1 && 
-			GameCoreScript.GetInstance().state!= (int) GameState.GAMEOVER )
+			GameCoreScript.GetInstance().state!= (int) Constants.STATE_GAMEOVER )
 		{
 			if( m_frontText == null || m_greyScaleText == null)
 				return;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using MenueExt;
+using EvtarelExt;
 
 public class GameCoreScript
 {

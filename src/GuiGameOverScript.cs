@@ -66,8 +66,8 @@ public class GuiGameOverScript : MonoBehaviour {
 		// If game is not full 
 		if(!GameCoreScript.GetInstance().isFull && NetworkConnection.isConnected) {
 			// Invoke Ads
-			MenueExt.Ads.DisplayAds ();
-			MenueExt.Ads.ChangeAdsPos (80);
+			EvtarelExt.Ads.DisplayAds ();
+			EvtarelExt.Ads.ChangeAdsPos (80);
 		}
 	}
 

@@ -145,7 +145,7 @@ public class GuiHudScript : MonoBehaviour {
 		// If game is not full //
 		if(!m_coreScript.isFull && NetworkConnection.isConnected) {		
 			// Invoke Ads //
-			MenueExt.Ads.UndisplayAds ();
+			EvtarelExt.Ads.UndisplayAds ();
 		}
 	}
 

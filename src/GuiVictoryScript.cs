@@ -94,8 +94,8 @@ public class GuiVictoryScript : MonoBehaviour
 		// Ads are shown only for players without the full version and only when a connection was
 		// detected at load.
 		if (!GameCoreScript.GetInstance().isFull && NetworkConnection.isConnected) {
-			MenueExt.Ads.DisplayAds();
-			MenueExt.Ads.ChangeAdsPos(80);
+			EvtarelExt.Ads.DisplayAds();
+			EvtarelExt.Ads.ChangeAdsPos(80);
 		}
 	}
 

@@ -88,7 +88,7 @@ public class KittenScript : MonoBehaviour
         // Only normal movement
         if (transform.position.z > -12f && 
             m_onHit == false &&
-            GameCoreScript.GetInstance().state == GameCoreScript.PLAY)
+            GameCoreScript.GetInstance().state == Constants.STATE_RUNNING)
         {
             m_animScript.state = 1;
             transform.LookAt(m_player.transform.position);

@@ -641,8 +641,8 @@ public class PopUpHudScript : MonoBehaviour
 		NetworkConnection.CheckConnection();
 		if (!m_coreScript.isFull && NetworkConnection.isConnected)
 		{
-	        MenueExt.Ads.DisplayAds();
-            MenueExt.Ads.ChangeAdsPos(48);
+	        EvtarelExt.Ads.DisplayAds();
+            EvtarelExt.Ads.ChangeAdsPos(48);
 		}
 
 		// A state of -1 greys out every result button.
@@ -732,7 +732,7 @@ public class PopUpHudScript : MonoBehaviour
 			NetworkConnection.CheckConnection();
 			if (!m_coreScript.isFull && NetworkConnection.isConnected)
 			{
-	            MenueExt.Ads.UndisplayAds();
+	            EvtarelExt.Ads.UndisplayAds();
 			}
 
 			m_isShowPopup = false;

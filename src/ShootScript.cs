@@ -75,7 +75,7 @@ public class ShootScript : MonoBehaviour {
 		m_force = 70f;
 
 		// The game starts with NORMAL equipped, matching the atlas stone chosen above.
-		m_coreScript.EquipBulletType((int)Constants.DAMAGE_TYPE.NORMAL);
+		m_coreScript.EquipBulletType((int)Constants.NORMAL_TYPE);
 		
 		yield return StartCoroutine(CoStart());
 	}
@@ -99,8 +99,8 @@ public class ShootScript : MonoBehaviour {
 	
 	void MouseControl(){
 		
-		if( m_coreScript.state == Constants.GAMESTATE.PLAYING 
-			&& m_coreScript.waveState != Constants.WAVESTATE.ENDED ){
+		if( m_coreScript.state == Constants.STATE_RUNNING 
+			&& m_coreScript.waveState != Constants.END_WAVE ){
 				
 			m_pointer = Camera.main.ScreenToWorldPoint((new Vector3(Input.mousePosition.x,Input.mousePosition.y,10)));
 			
@@ -128,14 +128,14 @@ public class ShootScript : MonoBehaviour {
 					
 					PowerCondition();
 					
-					if( PlayerStatsScript.POWER_TYPE == (int)Constants.DAMAGE_TYPE.BURST ){
+					if( PlayerStatsScript.POWER_TYPE == (int)Constants.BURST_TYPE ){
 							m_sfxScript.PlaySfxSlingshotBurst();
 		
 					}else{
 							m_sfxScript.PlaySfxSlingshotNormal();
 					}
 					
-					if( PlayerStatsScript.POWER_TYPE == (int)Constants.DAMAGE_TYPE.SCATTER ){
+					if( PlayerStatsScript.POWER_TYPE == (int)Constants.SCATTER_TYPE ){
 						ScatterShot();
 					}else{
 						
@@ -158,8 +158,8 @@ public class ShootScript : MonoBehaviour {
 	
 	void TouchControl(){
 		
-		if( m_coreScript.state == Constants.GAMESTATE.PLAYING 
-			&& m_coreScript.waveState != Constants.WAVESTATE.ENDED ){
+		if( m_coreScript.state == Constants.STATE_RUNNING 
+			&& m_coreScript.waveState != Constants.END_WAVE ){
 		
 			// touch
 			if(Input.touchCount > 0){
@@ -212,14 +212,14 @@ public class ShootScript : MonoBehaviour {
 					// call.
 					PowerCondition();
 					
-					if( PlayerStatsScript.POWER_TYPE == (int)Constants.DAMAGE_TYPE.BURST ){
+					if( PlayerStatsScript.POWER_TYPE == (int)Constants.BURST_TYPE ){
 							m_sfxScript.PlaySfxSlingshotBurst();
 		
 					}else{
 							m_sfxScript.PlaySfxSlingshotNormal();
 					}
 					
-					if( PlayerStatsScript.POWER_TYPE == (int)Constants.DAMAGE_TYPE.SCATTER ){
+					if( PlayerStatsScript.POWER_TYPE == (int)Constants.SCATTER_TYPE ){
 						ScatterShot();
 					}else{
 						
@@ -275,39 +275,39 @@ public class ShootScript : MonoBehaviour {
 	void SetPowers(){
 		
 		switch(PlayerStatsScript.POWER_TYPE){
-			case (int)Constants.DAMAGE_TYPE.NORMAL:
+			case (int)Constants.NORMAL_TYPE:
 				m_bulletType = m_bulletAtlas.normal;
 				break;
-			case (int)Constants.DAMAGE_TYPE.FREEZE:
+			case (int)Constants.FREEZE_TYPE:
 				m_bulletType = m_bulletAtlas.freeze;
 				break;
-			case (int)Constants.DAMAGE_TYPE.FIRE:
+			case (int)Constants.FIRE_TYPE:
 				m_bulletType = m_bulletAtlas.fire;
 				break;
-			case (int)Constants.DAMAGE_TYPE.LIGHTNING:
+			case (int)Constants.LIGHTNING_TYPE:
 				m_bulletType = m_bulletAtlas.lightning;
 				break;		
-			case (int)Constants.DAMAGE_TYPE.GROUND:
+			case (int)Constants.GROUND_TYPE:
 				m_bulletType = m_bulletAtlas.ground;
 				break;
-			case (int)Constants.DAMAGE_TYPE.SLIMY:
+			case (int)Constants.SLIMY_TYPE:
 				m_bulletType = m_bulletAtlas.slimy;
 				break;
-			case (int)Constants.DAMAGE_TYPE.POISON:
+			case (int)Constants.POISON_TYPE:
 				m_bulletType = m_bulletAtlas.poison;
 				break;				
-			case (int)Constants.DAMAGE_TYPE.BURST:
+			case (int)Constants.BURST_TYPE:
 				m_bulletType = m_bulletAtlas.burst;
 				break;				
-			case (int)Constants.DAMAGE_TYPE.SCATTER:
+			case (int)Constants.SCATTER_TYPE:
 				m_bulletType = m_bulletAtlas.scatter;
 				m_bulletType1 = m_bulletAtlas.scatter;
 				m_bulletType2 = m_bulletAtlas.scatter;
 				break;
-			case (int)Constants.DAMAGE_TYPE.ODIN:
+			case (int)Constants.ODIN_TYPE:
 				m_bulletType = m_bulletAtlas.odin;
 				break;						
-			case (int)Constants.DAMAGE_TYPE.ULTIMATE:
+			case (int)Constants.ULTIMATE_TYPE:
 				m_bulletType = m_bulletAtlas.ultimate;
 				break;	
 		}
@@ -331,35 +331,35 @@ public class ShootScript : MonoBehaviour {
 	/// </summary>
 	void UseBullet(){
 		switch(PlayerStatsScript.POWER_TYPE){
-			case (int)Constants.DAMAGE_TYPE.SLIMY:
+			case (int)Constants.SLIMY_TYPE:
 				if( m_coreScript.qtySlimyStone > 0 )
 					m_coreScript.qtySlimyStone--;
 				else
-					m_coreScript.EquipBulletType((int)Constants.DAMAGE_TYPE.NORMAL);	
+					m_coreScript.EquipBulletType((int)Constants.NORMAL_TYPE);	
 				break;
-			case (int)Constants.DAMAGE_TYPE.POISON:
+			case (int)Constants.POISON_TYPE:
 				if( m_coreScript.qtyPoisonStone > 0 )
 					m_coreScript.qtyPoisonStone--;
 				else
-					m_coreScript.EquipBulletType((int)Constants.DAMAGE_TYPE.NORMAL);	
+					m_coreScript.EquipBulletType((int)Constants.NORMAL_TYPE);	
 				break;				
-			case (int)Constants.DAMAGE_TYPE.BURST:
+			case (int)Constants.BURST_TYPE:
 				if( m_coreScript.qtyBurstShot > 0 )
 					m_coreScript.qtyBurstShot--;
 				else
-					m_coreScript.EquipBulletType((int)Constants.DAMAGE_TYPE.NORMAL);	
+					m_coreScript.EquipBulletType((int)Constants.NORMAL_TYPE);	
 				break;				
-			case (int)Constants.DAMAGE_TYPE.SCATTER:
+			case (int)Constants.SCATTER_TYPE:
 				if( m_coreScript.qtyScatterShot > 0 )
 					m_coreScript.qtyScatterShot--;
 				else
-					m_coreScript.EquipBulletType((int)Constants.DAMAGE_TYPE.NORMAL);	
+					m_coreScript.EquipBulletType((int)Constants.NORMAL_TYPE);	
 				break;
-			case (int)Constants.DAMAGE_TYPE.ODIN:
+			case (int)Constants.ODIN_TYPE:
 				if( m_coreScript.qtyOdinStone > 0 )
 					m_coreScript.qtyOdinStone--;
 				else
-					m_coreScript.EquipBulletType((int)Constants.DAMAGE_TYPE.NORMAL);	
+					m_coreScript.EquipBulletType((int)Constants.NORMAL_TYPE);	
 				break;	
 		}
 	}

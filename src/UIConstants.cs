@@ -1,4 +1,5 @@
 using UnityEngine;
+using StrID = _ILocalizedResource_Impl;
 
 /// <summary>
 /// Static holder for the game's UI textures and localized labels. Every texture field stays null
@@ -393,8 +394,8 @@ public class UIConstants {
 	///////////////////////////////////////////////////////////////////////////////////
 	// HUD
 	///////////////////////////////////////////////////////////////////////////////////
-	public static string BEST_COMBO = ""+LocalizedResource.GetString((int)StrID.HIGHEST_COMBO);
-	public static string BEST_SCORE = ""+LocalizedResource.GetString((int)StrID.HIGHEST_COMBO);
+	public static string BEST_COMBO = ""+LocalizedResource.GetString((int)StrID.BEST_COMBO);
+	public static string BEST_SCORE = ""+LocalizedResource.GetString((int)StrID.BEST_SCORE);
 	public static string NEW_GAME = ""+LocalizedResource.GetString((int)StrID.NEW_GAME);
 	public static string CONTINUE = ""+LocalizedResource.GetString((int)StrID.CONTINUE);
 	public static string EXIT_CONFIRMATION = ""+LocalizedResource.GetString((int)StrID.EXIT_CONFIRMATION);
@@ -405,10 +406,10 @@ public class UIConstants {
 	public static Texture2D IC_CHECK;
 	public static Texture2D IC_INFINITE;
 	public static string NO_ADS_TXT = ""+LocalizedResource.GetString((int)StrID.NO_ADS);
-	public static string FULL_GAME_TXT = ""+LocalizedResource.GetString((int)StrID.FULL_GAME);
+	public static string FULL_GAME_TXT = ""+LocalizedResource.GetString((int)StrID.FULLGAME_VERSION);
 	public static string ULTIMATE_WEAPON_TXT = ""+LocalizedResource.GetString((int)StrID.ULTIMATE_WEAPON);
 	 public static string SECRET_BOSS = ""+LocalizedResource.GetString((int)StrID.SECRET_BOSS);
-	public static string EQUIP_SLING_SHOT = ""+LocalizedResource.GetString((int)StrID.EQUIP_SLING_SHOT);
+	public static string EQUIP_SLING_SHOT = ""+LocalizedResource.GetString((int)StrID.EQUIP_SLINGSHOT);
 	public static string EQUIP_TXT = ""+LocalizedResource.GetString((int)StrID.EQUIP);
 	public static string CANCEL_TXT = ""+LocalizedResource.GetString((int)StrID.CANCEL);
 	public static string YES_TXT = ""+LocalizedResource.GetString((int)StrID.YES);
@@ -416,25 +417,25 @@ public class UIConstants {
 	public static string NOT_NOW_TXT = ""+LocalizedResource.GetString((int)StrID.NOT_NOW);
 	public static string OPTIONS_TXT = ""+LocalizedResource.GetString((int)StrID.OPTIONS);
 	public static string FEEDBACK_TXT = ""+LocalizedResource.GetString((int)StrID.FEEDBACK);
-	public static string FEEDBACK_MSG = ""+LocalizedResource.GetString((int)StrID.FEEDBACK_INFO);
+	public static string FEEDBACK_MSG = ""+LocalizedResource.GetString((int)StrID.FEEDBACK_MSG);
 	public static string CLOSE_TXT = ""+LocalizedResource.GetString((int)StrID.CLOSE);
-	public static string BUY_REPAIR_TOOL = ""+LocalizedResource.GetString((int)StrID.BUY_REPAIR_TOOLS);
-	public static string BUY_SLIMY_STONE = ""+LocalizedResource.GetString((int)StrID.BUY_SLIME_STONES);
-	public static string BUY_POISON_STONE = ""+LocalizedResource.GetString((int)StrID.BUY_POISON_STONES);
-	public static string BUY_BURST_STONE = ""+LocalizedResource.GetString((int)StrID.BUY_BURST_STONES);
-	public static string BUY_SCATTER_STONE = ""+LocalizedResource.GetString((int)StrID.BUY_SCATTER_STONES);
-	public static string BUY_ODIN_STONE = ""+LocalizedResource.GetString((int)StrID.BUY_ODIN_STONES);
-	public static string UPGRADE_BULLET_SLOT = ""+LocalizedResource.GetString((int)StrID.UNLOCKED_4_BULLET_SLOTS);
-	public static string UPGRADE_FENCE = ""+LocalizedResource.GetString((int)StrID.REINFORCE_YOUR_FENCE);
+	public static string BUY_REPAIR_TOOL = ""+LocalizedResource.GetString((int)StrID.BUY_REPAIR_TOOL);
+	public static string BUY_SLIMY_STONE = ""+LocalizedResource.GetString((int)StrID.BUY_SLIMY_STONE);
+	public static string BUY_POISON_STONE = ""+LocalizedResource.GetString((int)StrID.BUY_POISON_STONE);
+	public static string BUY_BURST_STONE = ""+LocalizedResource.GetString((int)StrID.BUY_BURST_STONE);
+	public static string BUY_SCATTER_STONE = ""+LocalizedResource.GetString((int)StrID.BUY_SCATTER_STONE);
+	public static string BUY_ODIN_STONE = ""+LocalizedResource.GetString((int)StrID.BUY_ODIN_STONE);
+	public static string UPGRADE_BULLET_SLOT = ""+LocalizedResource.GetString((int)StrID.UPGRADE_BULLET_SLOT);
+	public static string UPGRADE_FENCE = ""+LocalizedResource.GetString((int)StrID.UPGRADE_FENCE);
 	public static string COMBO = ""+LocalizedResource.GetString((int)StrID.COMBO);
 	public static string SCORE = ""+LocalizedResource.GetString((int)StrID.SCORE);
 	public static string CHAPTER = ""+LocalizedResource.GetString((int)StrID.CHAPTER);
 	public static string LEVEL = ""+LocalizedResource.GetString((int)StrID.LEVEL);
 	public static string COINS = ""+LocalizedResource.GetString((int)StrID.COINS);
-	public static string MAINMENU_CONFIRMATION = ""+LocalizedResource.GetString((int)StrID.MAINMENU_CONFIRM);
+	public static string MAINMENU_CONFIRMATION = ""+LocalizedResource.GetString((int)StrID.MAINMENU_CONFIRMATION);
 	public static string SEND_TXT = ""+LocalizedResource.GetString((int)StrID.SEND);
-	public static string OVERWRITE_GAME = ""+LocalizedResource.GetString((int)StrID.OVERWRITE_GAME_MSG);
-	public static string VICTORY_TXT = ""+LocalizedResource.GetString((int)StrID.CHALLENGE_YOUR_FRIENDS_TO_SUPER_CHIX_ROYALE);
+	public static string OVERWRITE_GAME = ""+LocalizedResource.GetString((int)StrID.OVERWRITE_GAME);
+	public static string VICTORY_TXT = ""+LocalizedResource.GetString((int)StrID.VICTORY);
 	public static string FREE_APP = ""+LocalizedResource.GetString((int)StrID.FREE_APP);
 	public static string RATE_APP = ""+LocalizedResource.GetString((int)StrID.RATE_APP);
 	public static string LOADING_TXT = ""+LocalizedResource.GetString((int)StrID.LOADING);

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Localization = MenueExt.Localization;
+using Localization = EvtarelExt.Localization;
 
 public class UIHelper : MonoBehaviour 
 {

@@ -246,6 +246,26 @@ public partial class _ILocalizedResource_Impl : MonoBehaviour, ILocalizedResourc
 		return returnFont;
 	}
 	
+	public T LoadResource<T>(string p_path) where T : UnityEngine.Object
+	{
+		init();
+		
+		UnityEngine.Object foundObject = null;
+		T returnResource = null;
+		foundObject = Resources.Load(RESOURCE_PATH + m_curLang + "/"+p_path, typeof(T));
+		returnResource = foundObject as T;
+		
+		if (returnResource != null)
+			return returnResource;
+		
+		// Falls back to the lowercase "en" folder when the current language has no such resource;
+		// returns null if neither has it.
+		foundObject = Resources.Load(RESOURCE_PATH + "en" + "/"+p_path, typeof(T));
+		returnResource = foundObject as T;
+		
+		return returnResource;
+	}
+	
 	public string GetString(int p_stringIdx)
 	{
 		init();
