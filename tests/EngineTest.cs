@@ -30,3 +30,27 @@ public abstract class EngineTest : IDisposable
 		Directory.Delete(m_folder, true);
 	}
 }
+
+/// <summary>Base of the tests that play through the start program, as a player types into it.</summary>
+public abstract class HostTest : EngineTest
+{
+	protected Host m_host;
+	protected string m_output;
+
+	/// <summary>Starts the program and waits out the splash screen.</summary>
+	protected void StartToMainMenu()
+	{
+		m_host = new Host(480, 800, PlayerPrefs.FilePath);
+		Run("frames 80");
+		Assert.Equal("MainMenuScene", Application.loadedLevelName);
+	}
+
+	protected string Run(params string[] commands)
+	{
+		m_output = "";
+		foreach (var command in commands) m_output += m_host.Run(command);
+		return m_output;
+	}
+
+	protected string Screen() { return m_host.Run("screen"); }
+}
