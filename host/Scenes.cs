@@ -37,7 +37,7 @@ public static class Scenes
 		Prefab("Prefabs/Plugins/TapjoyAndroidManager", null, typeof(TapjoyAndroidManager));
 		Prefab("Prefabs/Plugins/TapjoyAndroidEventListener", null);
 		Prefab("Prefabs/Plugins/IABAndroidManager", null, typeof(IABAndroidManager));
-		Prefab("Prefabs/Plugins/IABAndroidEventListener", null);
+		Prefab("Prefabs/Plugins/IABAndroidEventListener", null, typeof(IABAndroidEventListener));
 		Prefab("Prefabs/Plugins/FlurryManager", null, typeof(FlurryManager));
 		Prefab("Prefabs/Plugins/EtceteraAndroidEventListener", null);
 		Prefab("Prefabs/Plugins/EtceteraAndroidManager", null, typeof(EtceteraAndroidManager));

@@ -31,7 +31,7 @@ public static class IABAndroid
 	}
 }
 
-public class IABAndroidManager : MonoBehaviour
+public class IABAndroidManager : PluginManager
 {
 	/// <summary>Raised with the product id when a purchase is paid.</summary>
 	public static event Action<string> purchaseSucceededEvent;

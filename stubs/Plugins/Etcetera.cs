@@ -10,6 +10,6 @@ public static class EtceteraAndroid
 }
 
 /// <summary>The component on the EtceteraAndroidManager prefab; does nothing.</summary>
-public class EtceteraAndroidManager : MonoBehaviour
+public class EtceteraAndroidManager : PluginManager
 {
 }

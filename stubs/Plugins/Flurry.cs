@@ -1,7 +1,7 @@
 // Stand-in for the Flurry analytics plugin: each call prints, nothing is sent or kept.
 using UnityEngine;
 
-public class FlurryManager : MonoBehaviour
+public class FlurryManager : PluginManager
 {
 	public static void InitFlurry()
 	{

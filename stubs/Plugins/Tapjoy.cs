@@ -45,7 +45,7 @@ public static class TapjoyAndroid
 	}
 }
 
-public class TapjoyAndroidManager : MonoBehaviour
+public class TapjoyAndroidManager : PluginManager
 {
 	public static bool s_isfeaturedAppDidLoad;
 	public static bool s_isSpendTapFailed;
