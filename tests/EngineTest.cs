@@ -16,6 +16,9 @@ public abstract class EngineTest : IDisposable
 	{
 		PlayerPrefs.FilePath = Path.Combine(m_folder, "prefs.txt");
 		Engine.Reset();
+		IABAndroid.AnswerPaidForTests(false);
+		TapjoyAndroid.getTapPoints();
+		TapjoyAndroid.spendTapPoints(TapjoyAndroidManager.s_totalTapPoints);
 	}
 
 	/// <summary>Reads the preferences file again, as a restarted program would.</summary>
