@@ -31,24 +31,33 @@ public class Host
 		var output = new StringBuilder();
 		if (words.Length > 0)
 		{
-			switch (words[0])
+			try { Do(words, output); }
+			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException)
 			{
-				case "frames": Engine.Frames(int.Parse(words[1])); break;
-				case "click": Engine.Press(Number(words[1]), Number(words[2])); Engine.Release(); Engine.Frames(2); break;
-				case "press": Engine.Press(Number(words[1]), Number(words[2])); Engine.Frame(); break;
-				case "move": Engine.Move(Number(words[1]), Number(words[2])); Engine.Frame(); break;
-				case "release": Engine.Release(); Engine.Frame(); break;
-				case "key": Engine.Key((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true)); Engine.Frame(); break;
-				case "screen": foreach (var call in Engine.LastFrame) output.AppendLine(call.ToString()); break;
-				case "prefs": if (File.Exists(PlayerPrefs.FilePath)) output.Append(File.ReadAllText(PlayerPrefs.FilePath)); break;
-				case "quit": quit = true; break;
-				default: output.AppendLine("Unknown command: " + words[0]); break;
+				output.AppendLine("Bad command: " + command);
 			}
 		}
 		foreach (var line in Engine.Printed) output.AppendLine(line);
 		Engine.Printed.Clear();
 		if (Application.hasQuit) quit = true;
 		return output.ToString();
+	}
+
+	void Do(string[] words, StringBuilder output)
+	{
+		switch (words[0])
+		{
+			case "frames": Engine.Frames(int.Parse(words[1])); break;
+			case "click": Engine.Press(Number(words[1]), Number(words[2])); Engine.Release(); Engine.Frames(2); break;
+			case "press": Engine.Press(Number(words[1]), Number(words[2])); Engine.Frame(); break;
+			case "move": Engine.Move(Number(words[1]), Number(words[2])); Engine.Frame(); break;
+			case "release": Engine.Release(); Engine.Frame(); break;
+			case "key": Engine.Key((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true)); Engine.Frame(); break;
+			case "screen": foreach (var call in Engine.LastFrame) output.AppendLine(call.ToString()); break;
+			case "prefs": if (File.Exists(PlayerPrefs.FilePath)) output.Append(File.ReadAllText(PlayerPrefs.FilePath)); break;
+			case "quit": quit = true; break;
+			default: output.AppendLine("Unknown command: " + words[0]); break;
+		}
 	}
 
 	/// <summary>Takes what the start printed before the first command.</summary>

@@ -22,7 +22,7 @@ public static class Scenes
 			case "LoadingScene": MainCamera(typeof(LoadingScript)); break;
 			case "GameOverScene": MainCamera(typeof(GuiGameOverScript)); break;
 			case "VictoryScene": MainCamera(typeof(GuiVictoryScript)); break;
-			case "GameScene": break;
+			case "GameScene": GameScene(); break;
 			default: throw new ArgumentException("No scene named " + scene);
 		}
 	}
@@ -41,6 +41,90 @@ public static class Scenes
 		Prefab("Prefabs/Plugins/FlurryManager", null, typeof(FlurryManager));
 		Prefab("Prefabs/Plugins/EtceteraAndroidEventListener", null);
 		Prefab("Prefabs/Plugins/EtceteraAndroidManager", null, typeof(EtceteraAndroidManager));
+		GamePrefabs();
+	}
+
+	/// <summary>
+	/// The play field, seen from behind the sling: the grid's chickens (x -10..10, z 15..30) walk
+	/// at the Player and stop at the fence line (z -12); a stone shot straight ahead from the
+	/// shooting point flies down the middle column.
+	/// </summary>
+	static void GameScene()
+	{
+		var camera = MainCamera(typeof(GuiHudScript), typeof(SpawnScript), typeof(CharacterAtlasScript), typeof(PlayerStatsScript));
+		camera.transform.position = new Vector3(0, 5, -24);
+		Object("Player", "Player").transform.position = new Vector3(0, 0, -20);
+		var fence = Object("Fence", "Fence", typeof(Animation), typeof(FenceAnimationScript));
+		fence.transform.position = new Vector3(0, 0, -12);
+		Child(fence, "fence", typeof(Renderer));
+		Object("BulletHolder", "BulletHolder", typeof(BulletAtlasScript)).transform.position = ShootPoint;
+		var slingshot = Object("Slingshot", "Slingshot", typeof(Animation));
+		slingshot.transform.position = ShootPoint;
+		Child(slingshot, "Slingshot", typeof(Renderer));
+		Child(slingshot, "Rhand", typeof(Renderer));
+		Object("SlingshotHolder", "SlingshotHolder").transform.position = ShootPoint;
+		var slingHit = Object("SlingHit", "SlingHit", typeof(BoxCollider));
+		slingHit.transform.position = new Vector3(0, 3.5f, -19);
+		((BoxCollider)slingHit.collider).size = new Vector3(8, 4, 1);
+		Object("ShootPoint", null, typeof(ShootScript)).transform.position = ShootPoint;
+	}
+
+	static readonly Vector3 ShootPoint = new Vector3(0, 3.5f, -16);
+
+	static readonly string[] Chickens = { "Classic", "Flaming", "Cold", "Zappy", "Hard", "Zombie", "Mummy", "Boxer", "Mad", "Psycho", "BossClassic", "BossFearless" };
+	static readonly string[] Bullets = { "Normal", "Burst", "Freeze", "Fire", "Lightning", "Ground", "Poison", "Odin", "Slimy", "Ultimate" };
+	static readonly string[] Stages = { "Highway", "Riverside", "Nightmare", "Hell" };
+
+	static void GamePrefabs()
+	{
+		foreach (var name in Chickens)
+			Engine.RegisterPrefab("Prefabs/Enemies/" + name + "Prefab", () =>
+			{
+				var chicken = Walker(name + "Prefab", typeof(EnemyScript), typeof(EnemyAnimationScript));
+				var model = Child(chicken, "ChickenModel", typeof(Animation));
+				Child(model, "MaterialHolder", typeof(Renderer));
+				Child(Child(Child(Child(model, "chickenholder"), "Bone011"), "Bone024"), "SlimeModel", typeof(Renderer));
+				Child(chicken, "FrozenModel", typeof(Renderer));
+				Child(Child(chicken, "StarModel"), "Dummy002", typeof(Renderer));
+				Child(chicken, "FireModel", typeof(Renderer), typeof(AnimatedSpriteScript));
+				return chicken;
+			});
+		Engine.RegisterPrefab("Prefabs/Powerups/GoldenPrefab", () => Walker("GoldenPrefab", typeof(PowerupScript), typeof(PowerupAnimationScript)));
+		Engine.RegisterPrefab("Prefabs/Obstacles/KittenPrefab", () => Walker("KittenPrefab", typeof(KittenScript), typeof(KittenAnimationScript)));
+		foreach (var name in Bullets)
+			Prefab("Prefabs/Bullets/" + name + "BulletPrefab", "Bullet", typeof(Rigidbody), typeof(BoxCollider), typeof(ElapsedBulletScript));
+		foreach (var name in Stages)
+			Engine.RegisterPrefab("Prefabs/Stage/" + name, () =>
+			{
+				var stage = Object(name, null);
+				Child(stage, "background", typeof(Renderer));
+				return stage;
+			});
+		foreach (var name in new[] { "SmokeCat", "SmokeGold", "SmokePoison" })
+			Prefab("Prefabs/Effects/" + name + "Prefab", null);
+		Prefab("Prefabs/CooldownEffects/FireCoolDownPrefab", null, typeof(FireButtonScript));
+		Prefab("Prefabs/CooldownEffects/FreezeCoolDownPrefab", null, typeof(FreezeButtonScript));
+		Prefab("Prefabs/CooldownEffects/LightningCoolDownPrefab", null, typeof(LightningButtonScript));
+		Prefab("Prefabs/CooldownEffects/MudCoolDownPrefab", null, typeof(MudButtonScript));
+		Prefab("Prefabs/CooldownEffects/UltimateStoneCoolDownPrefab", null, typeof(UltimateStoneButonScript));
+	}
+
+	/// <summary>A walking target: a rigidbody, a box tall enough for the stones' flight height, an animated model.</summary>
+	static GameObject Walker(string name, params Type[] scripts)
+	{
+		var walker = Object(name, null, typeof(Rigidbody), typeof(BoxCollider));
+		((BoxCollider)walker.collider).size = new Vector3(3, 10, 3);
+		if (name == "GoldenPrefab" || name == "KittenPrefab") Child(walker, "Model", typeof(Animation));
+		foreach (var script in scripts) walker.AddComponent(script);
+		return walker;
+	}
+
+	static GameObject Child(GameObject parent, string name, params Type[] components)
+	{
+		var child = Object(name, null, components);
+		child.transform.parent = parent.transform;
+		child.transform.localPosition = Vector3.zero;
+		return child;
 	}
 
 	static void Prefab(string path, string tag, params Type[] components)

@@ -273,6 +273,8 @@ public class GameCoreScript
 						int sum = 0;
 						sum = m_totalCoins + m_tapPoints;
 						m_totalCoins = sum;
+						SaveCurrentCoins ();
+						PlayerPrefs.Save ();
 						TapjoyAndroid.spendTapPoints (m_tapPoints);
 						TapjoyAndroid.getTapPoints ();
 				}

@@ -282,6 +282,10 @@ public class GuiHudScript : MonoBehaviour {
 		if(m_hudPopUp.showZombie) {
 			m_hudPopUp.ShowZombie();
 		}
+		
+		if(m_hudPopUp.showMummy) {
+			m_hudPopUp.ShowMummy();
+		}
 				
 		if(m_hudPopUp.showBoxer) {
 			m_hudPopUp.ShowBoxer();

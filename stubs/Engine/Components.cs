@@ -274,12 +274,19 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
 		public bool loop;
 		public float volume = 1;
 		public int priority = 128;
 		public bool mute;
 		bool m_playing;
+		AudioClip m_clip;
+
+		/// <summary>Setting another clip stops the source, as in Unity.</summary>
+		public AudioClip clip
+		{
+			get { return m_clip; }
+			set { if (value != m_clip) Stop(); m_clip = value; }
+		}
 
 		/// <summary>Clips have no data: a clip lasts 0 s unless the source loops.</summary>
 		public bool isPlaying { get { return m_playing && loop; } }
@@ -290,7 +297,11 @@ namespace UnityEngine
 			if (clip != null) Engine.Print("Sound: " + clip.name + (loop ? " (loop)" : ""));
 		}
 
-		public void Stop() { m_playing = false; }
+		public void Stop()
+		{
+			if (isPlaying && clip != null) Engine.Print("Sound: " + clip.name + " stopped");
+			m_playing = false;
+		}
 
 		public void Pause() { m_playing = false; }
 

@@ -1,0 +1,155 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>GameScene played through the start program: setup screen, waves, shooting, results, game over.</summary>
+public class GameSceneTests : HostTest
+{
+	/// <summary>A new player goes from the main menu through the tutorial to GameScene's setup screen.</summary>
+	void StartNewGame()
+	{
+		Random.seed = 7;
+		GameCoreScript.GetInstance().gameControl = Constants.NEW_GAME;
+		StartToMainMenu();
+		Run("click 287 552", "click 80 375", "click 430 370", "click 380 650", "frames 5");
+		Assert.Equal("GameScene", Application.loadedLevelName);
+	}
+
+	/// <summary>Confirm on the setup screen, then the 3-2-1 countdown.</summary>
+	void ConfirmSetup() { Run("click 87 650", "frames 100"); }
+
+	/// <summary>Grabs the sling, drags to aim at a world point (the drag mirrors the aim) and lets go.</summary>
+	void ShootAt(Vector3 target)
+	{
+		float aim = target.x * 6 / (target.z + 16);
+		Run("press 240 608", $"move {240 * (1 - aim / 3.4641f)} 500", "release", "frames 20");
+	}
+
+	[Fact]
+	public void Setup_screen_shows_the_enemy_cards_fills_a_bullet_slot_and_counts_down_to_play()
+	{
+		PlayerPrefs.SetInt("SlimyStone", 30);
+		PlayerPrefs.Save();
+		StartNewGame();
+		Run("frames 1");
+		Assert.Contains("Box (60,60,93,89) [Textures/Misc/enemy_classic_roasted]", Screen());
+
+		Run("click 100 100", "frames 1");
+		Assert.Contains("\"Classic Roasted Chicken\"", Screen());
+		Run("click 388 142", "frames 1");
+		Assert.DoesNotContain("Classic Roasted Chicken", Screen());
+
+		Run("click 230 590", "frames 1");
+		Assert.Contains("Button (40,300,64,65) [Textures/Button/inventory_slime]\n", Screen().Replace("\r", ""));
+		Run("click 72 332", "frames 2");
+		Assert.Contains("Button (180,540,100,100) [Textures/Button/inventory_slime]", Screen());
+
+		Run("click 87 650", "frames 1");
+		Assert.Contains("[Textures/Misc/3]", Screen());
+		Assert.Equal(Constants.STATE_NOTSTARTED, GameCoreScript.GetInstance().state);
+		Run("frames 100");
+		Assert.Equal(Constants.STATE_RUNNING, GameCoreScript.GetInstance().state);
+	}
+
+	[Fact]
+	public void A_mummy_tile_opens_the_mummy_card_and_its_close_button_closes_it()
+	{
+		PlayerPrefs.SetInt("Chapter", 2);
+		PlayerPrefs.SetInt("WaveCount", 2);
+		PlayerPrefs.Save();
+		StartToMainMenu();
+		Run("click 287 552", "click 80 375", "click 240 475", "frames 5"); // Play, then Continue
+
+		Run("click 100 100", "frames 1");
+		Assert.Contains("\"Mummy Roasted Chicken\"", Screen());
+		Run("click 388 142", "frames 1");
+		Assert.DoesNotContain("Mummy Roasted Chicken", Screen());
+		Assert.Contains("Button (40,600,94,100) [Textures/Button/yes]\n", Screen().Replace("\r", ""));
+	}
+
+	/// <summary>The live classic chicken nearest the fence that a stone can reach (stones count as a miss past z 25).</summary>
+	static GameObject Target()
+	{
+		GameObject best = null;
+		for (int i = 0; i < 16; i++)
+		{
+			var chicken = GameObject.Find("Classic" + i);
+			if (chicken != null && chicken.collider.enabled && chicken.transform.position.z < 24
+				&& (best == null || chicken.transform.position.z < best.transform.position.z)) best = chicken;
+		}
+		return best;
+	}
+
+	[Fact]
+	public void An_unopposed_chicken_attacks_the_fence_until_the_game_is_over()
+	{
+		StartNewGame();
+		ConfirmSetup();
+		var fence = GameObject.Find("Fence").transform.Find("fence").renderer;
+		while (PlayerStatsScript.LIFE == 100) Run("frames 10");
+
+		Assert.Equal(75, PlayerStatsScript.LIFE);
+		Assert.Contains("Sound: Audio/SFX/EnemyAttack/Slap", m_output);
+		Assert.Equal(1, GameCoreScript.GetInstance().fenceState);
+		Assert.Equal("Materials/Fence/woodenfence_dmg1", fence.sharedMaterial.name);
+
+		Run("frames 120");
+		Assert.Contains("Scene: GameOverScene", m_output);
+		Run("frames 1");
+		Assert.Contains("\"Score :0\"", Screen());
+	}
+
+	[Fact]
+	public void Stones_hit_chickens_a_kill_scores_and_a_miss_ends_the_combo()
+	{
+		StartNewGame();
+		ConfirmSetup();
+		GameObject chicken;
+		while ((chicken = Target()) == null) Run("frames 10");
+		var enemy = chicken.GetComponent<EnemyScript>();
+
+		ShootAt(chicken.transform.position);
+		Assert.Contains("Sound: Audio/SFX/EnemyHit/normal_hit", m_output);
+		Assert.Equal(60 - 30, enemy.enemyLife);
+		Assert.Equal(1, PlayerStatsScript.COMBO);
+
+		Run("frames 10");
+		ShootAt(chicken.transform.position);
+		Assert.Equal(50, PlayerStatsScript.SCORE);
+		Assert.Equal(5, PlayerStatsScript.TMPCOINS);
+		Assert.Equal(2, PlayerStatsScript.COMBO);
+
+		Run("frames 10");
+		ShootAt(new Vector3(20, 0, 20));
+		Run("frames 10");
+		Assert.Equal(0, PlayerStatsScript.COMBO);
+	}
+
+	[Fact]
+	public void Killing_the_whole_wave_shows_the_results_saves_the_progress_and_Next_starts_the_next_wave()
+	{
+		StartNewGame();
+		ConfirmSetup();
+		while (GameCoreScript.GetInstance().waveState != Constants.END_WAVE)
+		{
+			var chicken = Target();
+			if (chicken != null) ShootAt(chicken.transform.position);
+			Run("frames 5");
+		}
+		Run("frames 1");
+		string screen = Screen();
+		Assert.Contains("\"Level: 1\"", screen);
+		Assert.Contains("\"Score:  " + PlayerStatsScript.SCORE + "\"", screen);
+		Assert.Contains("\"Combo:  " + PlayerStatsScript.COMBO + "\"", screen);
+		Assert.Contains("\"Coins:  15\"", screen);
+		string prefs = Run("prefs");
+		Assert.Contains("WaveCount=1", prefs);
+		Assert.Contains("TotalCoins=515", prefs);
+		Assert.Contains("Score=" + PlayerStatsScript.SCORE, prefs);
+		Assert.Contains("Combo=" + PlayerStatsScript.MAX_COMBO, prefs);
+		Assert.Contains("CurrentLife=100", prefs);
+
+		Run("click 325 474", "frames 5");
+		Assert.Equal(Constants.START_WAVE, GameCoreScript.GetInstance().waveState);
+		Assert.Equal(1, GameCoreScript.GetInstance().waveCount);
+	}
+}
