@@ -57,3 +57,40 @@ public abstract class HostTest : EngineTest
 
 	protected string Screen() { return m_host.Run("screen"); }
 }
+
+/// <summary>Base of the tests that play GameScene through the start program.</summary>
+public abstract class GameTest : HostTest
+{
+	/// <summary>A new player goes from the main menu through the tutorial to GameScene's setup screen.</summary>
+	protected void StartNewGame()
+	{
+		UnityEngine.Random.seed = 7;
+		GameCoreScript.GetInstance().gameControl = Constants.NEW_GAME;
+		StartToMainMenu();
+		Run("click 287 552", "click 80 375", "click 430 370", "click 380 650", "frames 5");
+		Assert.Equal("GameScene", Application.loadedLevelName);
+	}
+
+	/// <summary>Confirm on the setup screen, then the 3-2-1 countdown.</summary>
+	protected void ConfirmSetup() { Run("click 87 650", "frames 100"); }
+
+	/// <summary>Grabs the sling, drags to aim at a world point (the drag mirrors the aim) and lets go.</summary>
+	protected void ShootAt(Vector3 target)
+	{
+		float aim = target.x * 6 / (target.z + 16);
+		Run("press 240 608", $"move {240 * (1 - aim / 3.4641f)} 500", "release", "frames 20");
+	}
+
+	/// <summary>The live classic chicken nearest the fence that a stone can reach (stones count as a miss past z 25).</summary>
+	protected static GameObject Target()
+	{
+		GameObject best = null;
+		for (int i = 0; i < 16; i++)
+		{
+			var chicken = GameObject.Find("Classic" + i);
+			if (chicken != null && chicken.collider.enabled && chicken.transform.position.z < 24
+				&& (best == null || chicken.transform.position.z < best.transform.position.z)) best = chicken;
+		}
+		return best;
+	}
+}

@@ -2,28 +2,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>GameScene played through the start program: setup screen, waves, shooting, results, game over.</summary>
-public class GameSceneTests : HostTest
+public class GameSceneTests : GameTest
 {
-	/// <summary>A new player goes from the main menu through the tutorial to GameScene's setup screen.</summary>
-	void StartNewGame()
-	{
-		Random.seed = 7;
-		GameCoreScript.GetInstance().gameControl = Constants.NEW_GAME;
-		StartToMainMenu();
-		Run("click 287 552", "click 80 375", "click 430 370", "click 380 650", "frames 5");
-		Assert.Equal("GameScene", Application.loadedLevelName);
-	}
-
-	/// <summary>Confirm on the setup screen, then the 3-2-1 countdown.</summary>
-	void ConfirmSetup() { Run("click 87 650", "frames 100"); }
-
-	/// <summary>Grabs the sling, drags to aim at a world point (the drag mirrors the aim) and lets go.</summary>
-	void ShootAt(Vector3 target)
-	{
-		float aim = target.x * 6 / (target.z + 16);
-		Run("press 240 608", $"move {240 * (1 - aim / 3.4641f)} 500", "release", "frames 20");
-	}
-
 	[Fact]
 	public void Setup_screen_shows_the_enemy_cards_fills_a_bullet_slot_and_counts_down_to_play()
 	{
@@ -64,19 +44,6 @@ public class GameSceneTests : HostTest
 		Run("click 388 142", "frames 1");
 		Assert.DoesNotContain("Mummy Roasted Chicken", Screen());
 		Assert.Contains("Button (40,600,94,100) [Textures/Button/yes]\n", Screen().Replace("\r", ""));
-	}
-
-	/// <summary>The live classic chicken nearest the fence that a stone can reach (stones count as a miss past z 25).</summary>
-	static GameObject Target()
-	{
-		GameObject best = null;
-		for (int i = 0; i < 16; i++)
-		{
-			var chicken = GameObject.Find("Classic" + i);
-			if (chicken != null && chicken.collider.enabled && chicken.transform.position.z < 24
-				&& (best == null || chicken.transform.position.z < best.transform.position.z)) best = chicken;
-		}
-		return best;
 	}
 
 	[Fact]
