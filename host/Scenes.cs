@@ -65,11 +65,14 @@ public static class Scenes
 		Object("SlingshotHolder", "SlingshotHolder").transform.position = ShootPoint;
 		var slingHit = Object("SlingHit", "SlingHit", typeof(BoxCollider));
 		slingHit.transform.position = new Vector3(0, 3.5f, -19);
-		((BoxCollider)slingHit.collider).size = new Vector3(8, 4, 1);
+		((BoxCollider)slingHit.collider).size = new Vector3(2, 4, 1);
 		Object("ShootPoint", null, typeof(ShootScript)).transform.position = ShootPoint;
 	}
 
 	static readonly Vector3 ShootPoint = new Vector3(0, 3.5f, -16);
+
+	/// <summary>The fire effect's sprite sheet, which AnimatedSpriteScript scrolls.</summary>
+	static Material FireSprite { get { return (Material)Resources.Load("Materials/Enemies/FireSprite", typeof(Material)); } }
 
 	static readonly string[] Chickens = { "Classic", "Flaming", "Cold", "Zappy", "Hard", "Zombie", "Mummy", "Boxer", "Mad", "Psycho", "BossClassic", "BossFearless" };
 	static readonly string[] Bullets = { "Normal", "Burst", "Freeze", "Fire", "Lightning", "Ground", "Poison", "Odin", "Slimy", "Ultimate" };
@@ -86,7 +89,7 @@ public static class Scenes
 				Child(Child(Child(Child(model, "chickenholder"), "Bone011"), "Bone024"), "SlimeModel", typeof(Renderer));
 				Child(chicken, "FrozenModel", typeof(Renderer));
 				Child(Child(chicken, "StarModel"), "Dummy002", typeof(Renderer));
-				Child(chicken, "FireModel", typeof(Renderer), typeof(AnimatedSpriteScript));
+				Child(chicken, "FireModel", typeof(Renderer), typeof(AnimatedSpriteScript)).renderer.sharedMaterial = FireSprite;
 				return chicken;
 			});
 		Engine.RegisterPrefab("Prefabs/Powerups/GoldenPrefab", () => Walker("GoldenPrefab", typeof(PowerupScript), typeof(PowerupAnimationScript)));

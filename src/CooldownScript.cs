@@ -58,6 +58,7 @@ public class CooldownScript : MonoBehaviour
 		// notReady stays true until the countdown has run out and the bullet type has been reset.
 		m_isNotReady = true;
 		m_durationTime = Constants.POWER_DURATION;
+		m_duration = 0.0f;
 		equipCheck = 0;
 	}
 	

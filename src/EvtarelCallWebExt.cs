@@ -16,7 +16,7 @@ public class EvtarelCallWebExt : MonoBehaviour {
 	public WWWForm wwwForm;	
 	
 	/// <summary>
-	/// Queues the call; m_www is not assigned in this class.
+	/// Queues the call; returns the last request made (null until LateUpdate has sent the first).
 	/// </summary>
 	public WWW CallWeb(uint p_id) {
 		
@@ -30,11 +30,11 @@ public class EvtarelCallWebExt : MonoBehaviour {
 		
 		if (wwwForm != null) {
 			
-			EvtarelExt.WebRequests.AddValueToWebRequestDicitonary(id, new WWW(url, wwwForm));
+			EvtarelExt.WebRequests.AddValueToWebRequestDicitonary(id, m_www = new WWW(url, wwwForm));
 			
 		} else {
 		
-			EvtarelExt.WebRequests.AddValueToWebRequestDicitonary(id, new WWW(url));
+			EvtarelExt.WebRequests.AddValueToWebRequestDicitonary(id, m_www = new WWW(url));
 		}	
 		
 		yield return m_www;

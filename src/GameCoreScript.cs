@@ -192,7 +192,7 @@ public class GameCoreScript
 	{
 		SaveUsedItems ();
 		SaveScores ();
-		m_waveState = 3;
+		m_gameState = 3;
 		FlurryManager.FlurryDeadEvent ();
 		Time.timeScale = 0;
 		ResetCurrentLevel ();
@@ -290,7 +290,7 @@ public class GameCoreScript
 			}else{
 				fenceDur = 100+m_fenceDurabilty;
 			}
-			if( qtyRepairTool > 0 && PlayerStatsScript.LIFE < (fenceDur-25) ){
+			if( qtyRepairTool > 0 && PlayerStatsScript.LIFE <= (fenceDur-25) ){
 				qtyRepairTool --;
 				PlayerStatsScript.LIFE += 25;
 			}

@@ -292,9 +292,8 @@ public class GuiOptionsScript : MonoBehaviour {
 		if( GUI.Button( m_musicSoundRect[3], string.Empty, m_muteSoundMusicStyle ) )
 		{
 			m_sounds.PlayButtonClick();
-			m_optionsSettings.SaveSettings();
-			
 			m_optionsSettings.muteBgm = !m_optionsSettings.muteBgm;
+			m_optionsSettings.SaveSettings();
 		}
 		
 		if( m_optionsSettings.muteSounds )

@@ -177,7 +177,7 @@ public class GuiShopScript : MonoBehaviour
 			// Returning in game hands control back to the HUD with a countdown instead of loading
 			// a scene.
 			if (m_fromInGame) {
-				m_guiHud.showCountdown = true;
+				m_hudPopUp.showCountdown = true;
 				enabled = false;
 				m_guiHud.enabled = true;
 				m_hudPopUp.enabled = true;

@@ -393,8 +393,8 @@ public class SpawnScript : MonoBehaviour
 		{
 			case (int)Constants.CHAPTER1:  
 
-				// Night applies from mini wave 6 on, compared against the field reset by NewGame.
-				if(m_miniWaveCount >= 6)
+				// Night applies from wave 6 on; wave 5 turns it on itself when it starts.
+				if(m_coreScript.waveCount >= 6)
 					m_highwayBG.renderer.material = m_hwNight;
 
             break;
@@ -406,7 +406,7 @@ public class SpawnScript : MonoBehaviour
 				m_riverside.transform.position = Vector3.zero;
 				m_riverside.SetActiveRecursively(true);
 
-                if(m_miniWaveCount >= 6)
+                if(m_coreScript.waveCount >= 6)
 				    m_riverBG.renderer.material = m_riverNight;
 
             break;
@@ -418,7 +418,7 @@ public class SpawnScript : MonoBehaviour
 				m_nightmare.transform.position = Vector3.zero;
 				m_nightmare.SetActiveRecursively(true);
 			
-                if(m_miniWaveCount >= 6)
+                if(m_coreScript.waveCount >= 6)
 				    m_nightmareBG.renderer.material = m_nmNight;
 
 			break;
@@ -430,7 +430,7 @@ public class SpawnScript : MonoBehaviour
 				m_hell.transform.position = Vector3.zero;
 				m_hell.SetActiveRecursively(true);
 
-                if(m_miniWaveCount >= 6)
+                if(m_coreScript.waveCount >= 6)
 				    m_hellBG.renderer.material = m_hellNight;
 
             break;

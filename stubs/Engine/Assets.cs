@@ -76,14 +76,13 @@ namespace UnityEngine
 
 			foreach (var ext in s_extensions)
 			{
-				string key = path + ext;
-				if (!s_cache.TryGetValue(key, out var asset))
+				string file = Path.Combine(root, path + ext);
+				if (!s_cache.TryGetValue(file, out var asset))
 				{
-					string file = Path.Combine(root, key);
 					if (!File.Exists(file)) continue;
 					asset = Read(file, ext);
 					asset.name = path;
-					s_cache[key] = asset;
+					s_cache[file] = asset;
 				}
 				if (systemTypeInstance.IsInstanceOfType(asset)) return asset;
 			}

@@ -137,10 +137,12 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
 
+		/// <summary>The component of the script class of that name, or of a class derived from it.</summary>
 		public Component GetComponent(string type)
 		{
 			foreach (var c in m_components)
-				if (!c.m_destroyed && c.GetType().Name == type) return c;
+				for (var t = c.GetType(); t != null && !c.m_destroyed; t = t.BaseType)
+					if (t.Name == type) return c;
 			return null;
 		}
 

@@ -18,7 +18,10 @@ namespace UnityEngine
 
 	public class WWW
 	{
-		static readonly HttpClient s_client = new HttpClient();
+		static HttpClient s_client = new HttpClient();
+
+		/// <summary>The proxy requests go through (null: the machine's, from http_proxy); a test may point it at a server on this machine.</summary>
+		public static System.Net.IWebProxy proxy { set { s_client = new HttpClient(new HttpClientHandler { Proxy = value }); } }
 
 		readonly Task<byte[]> m_task;
 		byte[] m_bytes;

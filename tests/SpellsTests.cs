@@ -1,0 +1,169 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>GameScene's spells, stones in stock, golden chicken, kitten and fence repair, played through the start program.</summary>
+public class SpellsTests : GameTest
+{
+	const string Slot1 = "click 35 112"; // the first slot's spell icon and equip button, one over the other
+
+	/// <summary>Continues the saved wave from the main menu to GameScene's setup screen, after the given main menu commands.</summary>
+	void ContinueWave(int chapter, int wave, params string[] menu)
+	{
+		PlayerPrefs.SetInt("Chapter", chapter);
+		PlayerPrefs.SetInt("WaveCount", wave);
+		PlayerPrefs.SetInt("CurrentLife", 100);
+		PlayerPrefs.Save();
+		UnityEngine.Random.seed = 7;
+		StartToMainMenu();
+		Run("click 287 552");
+		Run(menu);
+		Run("click 80 375", "click 240 475", "frames 5");
+	}
+
+	static int Flying(string stone) { return Enumerable.Range(0, 26).Count(i => GameObject.Find(stone + i) != null); }
+
+	[Theory]
+	[InlineData(72, 244, 1, "phoenix_hit", "FireModel")]
+	[InlineData(172, 244, 2, "frost_hit", "FrozenModel")]
+	[InlineData(272, 244, 3, "normal_hit", "StarModel/Dummy002")]
+	[InlineData(372, 244, 4, "normal_hit", null)]
+	[InlineData(272, 412, 10, "normal_hit", null)]
+	public void A_spell_equips_its_stone_for_the_spell_time_then_cools_down_before_it_can_be_pressed_again(int x, int y, int type, string hit, string effect)
+	{
+		if (type == 10) IABAndroid.AnswerPaidForTests(true);
+		ContinueWave(0, 7, type == 10 ? new[] { "click 425 662", "click 233 561", "click 339 313" } : new string[0]);
+		Run("click 230 590");
+		Assert.Equal(type == 10, Screen().Contains("[Textures/Button/inventory_ultimate_stone]")); // only the full version offers it
+		Run($"click {x} {y}");
+		ConfirmSetup();
+
+		Run(Slot1);
+		Assert.Equal(type, PlayerStatsScript.POWER_TYPE);
+		GameObject chicken;
+		while ((chicken = Target()) == null) Run("frames 10");
+		var enemy = chicken.GetComponent<EnemyScript>();
+		ShootAt(chicken.transform.position);
+		Assert.Contains("Sound: Audio/SFX/EnemyHit/" + hit, m_output);
+		Assert.DoesNotContain("Exception:", m_output);
+		Assert.Equal(60 - Constants.POWER_DAMAGE[type], enemy.enemyLife);
+		if (effect != null) Assert.True(chicken.transform.Find(effect).renderer.enabled && chicken.transform.Find(effect).gameObject.active, effect);
+
+		PlayerStatsScript.LIFE = 100000;
+		Run("frames 430");
+		Assert.Equal(0, PlayerStatsScript.POWER_TYPE);
+		Run(Slot1, "frames 1");
+		Assert.Equal(0, PlayerStatsScript.POWER_TYPE);
+		Assert.DoesNotContain("Texture (5.3,79.2,63.4,64.8) [Textures/Button/inventory_", Screen());
+
+		Run("frames 760", Slot1);
+		Assert.Equal(type, PlayerStatsScript.POWER_TYPE);
+		Assert.Contains("Texture (5.3,79.2,63.4,64.8) [Textures/Button/inventory_", Screen());
+	}
+
+	[Fact]
+	public void A_spell_pressed_again_long_after_its_cooldown_cools_down_again_after_use()
+	{
+		ContinueWave(0, 1);
+		Run("click 230 590", "click 72 244");
+		ConfirmSetup();
+		PlayerStatsScript.LIFE = 100000;
+		Run(Slot1, "frames 1200", "frames 900", Slot1);
+		Assert.Equal(1, PlayerStatsScript.POWER_TYPE);
+
+		Run("frames 460", Slot1);
+		Assert.Equal(0, PlayerStatsScript.POWER_TYPE);
+	}
+
+	[Theory]
+	[InlineData(72, 332, "SlimyStone", 5, "Slimy", 1)]
+	[InlineData(172, 332, "PoisonStone", 6, "Poison", 1)]
+	[InlineData(272, 332, "BurstShot", 7, "Burst", 1)]
+	[InlineData(372, 332, "ScatterShot", 8, "Scatter", 3)]
+	[InlineData(72, 412, "OdinStone", 9, "Odin", 1)]
+	public void A_stone_in_stock_is_equipped_from_a_slot_each_shot_takes_one_and_at_zero_the_sling_takes_the_normal_stone(int x, int y, string stock, int type, string stone, int stones)
+	{
+		PlayerPrefs.SetInt(stock, 2);
+		PlayerPrefs.Save();
+		StartNewGame();
+		Run("click 230 590", $"click {x} {y}");
+		ConfirmSetup();
+		Run(Slot1);
+		Assert.Equal(type, PlayerStatsScript.POWER_TYPE);
+
+		for (int left = 1; left >= 0; left--)
+		{
+			Run("press 240 608", "move 240 500", "release");
+			Assert.Equal(stones, Flying(stone));
+			Assert.Equal(type == 7, m_output.Contains("Sound: Audio/SFX/Slingshot/slingshotBurst"));
+			Run("frames 20");
+			Assert.Contains($"Label (25,112,50,50) \"{left}\"", Screen());
+		}
+		Assert.Equal(0, PlayerStatsScript.POWER_TYPE);
+		Run("press 240 608", "move 240 500", "release");
+		Assert.Equal(1, Flying("Normal"));
+		Assert.Equal(0, Flying(stone));
+	}
+
+	/// <summary>Shoots the classic chickens until the named one walks in.</summary>
+	GameObject ShootUntil(string name)
+	{
+		GameObject found;
+		while ((found = GameObject.Find(name)) == null)
+		{
+			var chicken = Target();
+			if (chicken != null) ShootAt(chicken.transform.position); else Run("frames 10");
+		}
+		return found;
+	}
+
+	[Fact]
+	public void A_kitten_hit_takes_200_points_and_ends_the_combo_and_a_golden_chicken_hit_scores_and_drops_a_power_up()
+	{
+		StartNewGame();
+		UnityEngine.Random.seed = 1; // mini waves 2 and 3 then come in clear columns
+		ConfirmSetup();
+		var kitten = ShootUntil("Kitten0");
+		ShootAt(Target().transform.position);
+		Assert.Equal(3, PlayerStatsScript.COMBO);
+		ShootAt(kitten.transform.position);
+		Assert.Contains("Sound: Audio/SFX/Misc/kitten", m_output);
+		Assert.Equal(50 - 200, PlayerStatsScript.SCORE);
+		Assert.Equal(0, PlayerStatsScript.COMBO);
+
+		var golden = ShootUntil("Golden0");
+		ShootAt(golden.transform.position);
+		Assert.Contains("Sound: Audio/SFX/Misc/power_pick", m_output);
+		Assert.Equal(50 - 200 + 50 + 100, PlayerStatsScript.SCORE);
+		Assert.True(GameCoreScript.GetInstance().isPowerUp);
+		int type = PlayerStatsScript.POWER_TYPE, shots = PlayerStatsScript.TMP_POWERQTY;
+		Assert.InRange(type, 5, 9);
+		Assert.Equal(new[] { 0, 0, 0, 0, 0, Constants.TMP_SLIMY_QTY, Constants.TMP_POISON_QTY, Constants.TMP_BURST_QTY, Constants.TMP_SCATTER_QTY, Constants.TMP_ODIN_QTY }[type], shots);
+
+		for (int shot = 0; shot < shots; shot++)
+		{
+			Assert.Equal(type, PlayerStatsScript.POWER_TYPE);
+			ShootAt(new Vector3(20, 0, 20));
+		}
+		Assert.Equal(0, PlayerStatsScript.POWER_TYPE);
+		Assert.False(GameCoreScript.GetInstance().isPowerUp);
+	}
+
+	[Theory]
+	[InlineData(100, 100, 2)]
+	[InlineData(75, 100, 1)]
+	[InlineData(50, 75, 1)]
+	public void The_repair_button_uses_a_tool_to_give_a_damaged_fence_25_life_back(int life, int repaired, int tools)
+	{
+		PlayerPrefs.SetInt("RepairTool", 2);
+		PlayerPrefs.Save();
+		StartNewGame();
+		ConfirmSetup();
+		Assert.Contains("Label (25,572,50,50) \"2\"", Screen());
+		while (PlayerStatsScript.LIFE > life) Run("frames 5");
+
+		Run("click 35 572", "frames 1");
+		Assert.Equal(repaired, PlayerStatsScript.LIFE);
+		Assert.Contains($"Label (25,572,50,50) \"{tools}\"", Screen());
+	}
+}
