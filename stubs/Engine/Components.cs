@@ -32,13 +32,9 @@ namespace UnityEngine
 		internal override void OnCloned() { m_own = null; }
 	}
 
-	public class MeshRenderer : Renderer { }
-
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public bool isKinematic;
-		public bool useGravity;
 	}
 
 	public class Collider : Component
@@ -87,8 +83,6 @@ namespace UnityEngine
 	{
 		public Collider collider { get; internal set; }
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-		public Rigidbody rigidbody { get { return collider.rigidbody; } }
 	}
 
 	public struct Ray
@@ -97,16 +91,11 @@ namespace UnityEngine
 		public Vector3 direction;
 
 		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
-
-		public Vector3 GetPoint(float distance) { return origin + direction * distance; }
 	}
 
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
-		public float distance { get; internal set; }
-		public Vector3 point { get; internal set; }
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 
 	public static class Physics
@@ -122,13 +111,11 @@ namespace UnityEngine
 				if (d >= 0 && d <= distance && d < best)
 				{
 					best = d;
-					hitInfo = new RaycastHit { collider = c, distance = d, point = ray.GetPoint(d) };
+					hitInfo = new RaycastHit { collider = c };
 				}
 			}
 			return hitInfo.collider != null;
 		}
-
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, float.MaxValue); }
 
 		static readonly HashSet<(Collider, Collider)> s_touching = new HashSet<(Collider, Collider)>();
 
@@ -138,7 +125,7 @@ namespace UnityEngine
 		internal static void Step(float dt)
 		{
 			foreach (var body in Engine.ActiveComponents<Rigidbody>())
-				if (!body.isKinematic) body.transform.position = body.transform.position + body.velocity * dt;
+				body.transform.position = body.transform.position + body.velocity * dt;
 
 			var colliders = Engine.ActiveComponents<Collider>().Where(c => c.enabled).ToList();
 			var now = new HashSet<(Collider, Collider)>();
@@ -244,16 +231,12 @@ namespace UnityEngine
 			return true;
 		}
 
-		public bool Play() { return Play("Default"); }
-
 		public void CrossFade(string animation) { Play(animation); }
 
 		public void Stop()
 		{
 			foreach (var s in m_states.Values) s.playing = false;
 		}
-
-		public void Stop(string name) { this[name].playing = false; }
 
 		public bool IsPlaying(string name) { return m_states.TryGetValue(name, out var s) && s.playing; }
 
@@ -277,7 +260,6 @@ namespace UnityEngine
 		public bool loop;
 		public float volume = 1;
 		public int priority = 128;
-		public bool mute;
 		bool m_playing;
 		AudioClip m_clip;
 
@@ -310,8 +292,5 @@ namespace UnityEngine
 			if (clip != null) Engine.Print("Sound: " + clip.name);
 		}
 
-		public void PlayOneShot(AudioClip clip, float volumeScale) { PlayOneShot(clip); }
 	}
-
-	public class AudioListener : Behaviour { }
 }

@@ -28,28 +28,11 @@ namespace UnityEngine
 	{
 		public GUIStyleState normal = new GUIStyleState();
 		public GUIStyleState active = new GUIStyleState();
-		public GUIStyleState hover = new GUIStyleState();
 		public Font font;
-		public int fontSize;
 		public FontStyle fontStyle;
 		public TextAnchor alignment;
 		public bool wordWrap;
 		public RectOffset padding = new RectOffset();
-		public RectOffset margin = new RectOffset();
-		public RectOffset border = new RectOffset();
-
-		public GUIStyle() { }
-
-		public GUIStyle(GUIStyle other)
-		{
-			normal = new GUIStyleState { background = other.normal.background, textColor = other.normal.textColor };
-			active = new GUIStyleState { background = other.active.background, textColor = other.active.textColor };
-			hover = new GUIStyleState { background = other.hover.background, textColor = other.hover.textColor };
-			font = other.font; fontSize = other.fontSize; fontStyle = other.fontStyle; alignment = other.alignment; wordWrap = other.wordWrap;
-			padding = other.padding; margin = other.margin; border = other.border;
-		}
-
-		public static GUIStyle none { get { return new GUIStyle(); } }
 	}
 
 	public class ScriptableObject : Object
@@ -64,20 +47,7 @@ namespace UnityEngine
 	{
 		public Font font;
 		public GUIStyle label = new GUIStyle();
-		public GUIStyle button = new GUIStyle();
-		public GUIStyle box = new GUIStyle();
 	}
-
-	public class GUIContent
-	{
-		public string text;
-		public Texture image;
-
-		public GUIContent(string text) { this.text = text; }
-		public GUIContent(Texture image) { this.image = image; }
-	}
-
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
 
 	/// <summary>One recorded GUI call of a frame.</summary>
 	public sealed class DrawCall
@@ -105,7 +75,6 @@ namespace UnityEngine
 
 		public static bool enabled = true;
 		public static Color color = Color.white;
-		public static int depth;
 
 		public static GUISkin skin
 		{
@@ -158,17 +127,11 @@ namespace UnityEngine
 		public static void Label(Rect position, string text, GUIStyle style) { Record("Label", position, text, Background(style)); }
 		public static void Label(Rect position, Texture image) { Record("Label", position, null, image); }
 
-		public static void Box(Rect position, string text) { Box(position, text, skin.box); }
 		public static void Box(Rect position, string text, GUIStyle style) { Record("Box", position, text, Background(style)); }
-		public static void Box(Rect position, Texture image) { Record("Box", position, null, image); }
 
 		public static void DrawTexture(Rect position, Texture image) { Record("Texture", position, null, image); }
-		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { DrawTexture(position, image); }
 
-		public static bool Button(Rect position, string text) { return Button(position, text, skin.button); }
 		public static bool Button(Rect position, string text, GUIStyle style) { return Clicked(Record("Button", position, text, Background(style))); }
-		public static bool Button(Rect position, Texture image) { return Clicked(Record("Button", position, null, image)); }
-		public static bool Button(Rect position, Texture image, GUIStyle style) { return Clicked(Record("Button", position, null, image)); }
 
 		/// <summary>True for the first enabled button under a click released in this frame.</summary>
 		static bool Clicked(Rect screen)
@@ -185,11 +148,6 @@ namespace UnityEngine
 		public static void DrawTexture(Rect screenRect, Texture texture, Rect sourceRect, int leftBorder, int rightBorder, int topBorder, int bottomBorder)
 		{
 			Engine.s_drawn.Add(new DrawCall { kind = "Texture", rect = screenRect, texture = texture != null ? texture.name : null, enabled = true });
-		}
-
-		public static void DrawTexture(Rect screenRect, Texture texture)
-		{
-			DrawTexture(screenRect, texture, new Rect(0, 0, 1, 1), 0, 0, 0, 0);
 		}
 	}
 }

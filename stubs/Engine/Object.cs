@@ -86,8 +86,6 @@ namespace UnityEngine
 			set { m_tag = value; }
 		}
 
-		public bool CompareTag(string tag) { return m_tag == tag; }
-
 		/// <summary>Unity 4's active: the object's own flag.</summary>
 		public bool active
 		{
@@ -203,8 +201,6 @@ namespace UnityEngine
 		{
 			return Engine.s_objects.FirstOrDefault(g => g.inScene && g.activeInHierarchy && g.tag == tag);
 		}
-
-		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
 	}
 
 	public class Component : Object
@@ -309,12 +305,6 @@ namespace UnityEngine
 			return co;
 		}
 
-		public Coroutine StartCoroutine(string methodName)
-		{
-			var m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			return StartCoroutine((IEnumerator)m.Invoke(this, null));
-		}
-
 		public void StopAllCoroutines()
 		{
 			foreach (var co in m_coroutines) co.m_done = true;
@@ -331,7 +321,5 @@ namespace UnityEngine
 			yield return new WaitForSeconds(time);
 			Engine.Call(this, methodName);
 		}
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 }

@@ -13,7 +13,6 @@ namespace UnityEngine
 		public static float fixedDeltaTime = 0.02f;
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
-		public static float realtimeSinceStartup { get; internal set; }
 	}
 
 	public static class Screen
@@ -59,13 +58,9 @@ namespace UnityEngine
 
 	public enum KeyCode { None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, Menu = 319 }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-
 	public struct Touch
 	{
 		public Vector2 position { get; internal set; }
-		public TouchPhase phase { get; internal set; }
-		public int fingerId { get { return 0; } }
 	}
 
 	public static class Input
@@ -75,7 +70,6 @@ namespace UnityEngine
 		internal static bool s_releasedThisFrame;
 		internal static Vector2 s_guiPoint;
 		internal static KeyCode s_key;
-		internal static TouchPhase s_phase;
 
 		/// <summary>Pointer position with Unity's bottom-left origin.</summary>
 		public static Vector3 mousePosition { get { return new Vector3(s_guiPoint.x, Screen.height - s_guiPoint.y, 0); } }
@@ -90,7 +84,7 @@ namespace UnityEngine
 		public static Touch GetTouch(int index)
 		{
 			if (index != 0 || touchCount == 0) throw new ArgumentException("Index out of bounds.");
-			return new Touch { position = mousePosition, phase = s_phase };
+			return new Touch { position = mousePosition };
 		}
 	}
 
@@ -127,8 +121,6 @@ namespace UnityEngine
 
 		public static void SetInt(string key, int value) { Values[key] = value.ToString(); }
 
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-
 		public static void Save()
 		{
 			File.WriteAllLines(s_path, Values.OrderBy(p => p.Key, StringComparer.Ordinal).Select(p => p.Key + "=" + p.Value));
@@ -138,8 +130,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Engine.Print("Log: " + message); }
-		public static void LogWarning(object message) { Log(message); }
-		public static void LogError(object message) { Log(message); }
 	}
 
 	/// <summary>Exists only so that device code compiles; off-device it throws, as Unity does.</summary>

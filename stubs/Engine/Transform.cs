@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal Transform m_parent;
 		internal List<Transform> m_children = new List<Transform>();
@@ -31,12 +31,6 @@ namespace UnityEngine
 		}
 
 		public Transform root { get { return m_parent == null ? this : m_parent.root; } }
-
-		public int childCount { get { return m_children.Count; } }
-
-		public Transform GetChild(int index) { return m_children[index]; }
-
-		public IEnumerator GetEnumerator() { return new List<Transform>(m_children).GetEnumerator(); }
 
 		Vector3 lossyScale { get { return m_parent == null ? localScale : Vector3.Scale(m_parent.lossyScale, localScale); } }
 
@@ -65,8 +59,6 @@ namespace UnityEngine
 		}
 
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public void LookAt(Transform target) { LookAt(target.position); }
 
@@ -75,8 +67,6 @@ namespace UnityEngine
 			Vector3 dir = worldPosition - position;
 			if (dir.sqrMagnitude > 0) rotation = Quaternion.LookRotation(dir);
 		}
-
-		public void Translate(Vector3 translation) { position = position + rotation * translation; }
 
 		/// <summary>Finds a child by name, or a descendant by a path such as "a/b/c".</summary>
 		public Transform Find(string name)
