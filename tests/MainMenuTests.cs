@@ -148,6 +148,7 @@ public class MainMenuTests : HostTest
 		Assert.Equal(paid, GameCoreScript.GetInstance().isFull);
 		Assert.Equal(paid, Run("prefs").Contains("Full=1"));
 		Assert.Equal(!paid, Screen().Contains("btn_buy_full"));
+		Assert.Equal(!paid, Run(ToShopAndBack).Contains("Ads: shown")); // no ads in the full version
 	}
 
 	[Fact]
@@ -171,15 +172,15 @@ public class MainMenuTests : HostTest
 	}
 
 	[Theory]
-	[InlineData(NetworkReachability.ReachableViaLocalAreaNetwork, 0, 1500, 1500, true)]
-	[InlineData(NetworkReachability.ReachableViaCarrierDataNetwork, 0, 1500, 1500, true)]
-	[InlineData(NetworkReachability.ReachableViaLocalAreaNetwork, 1, 300, 500, false)]
-	[InlineData(NetworkReachability.NotReachable, 0, 1500, 500, false)]
-	public void Connection_and_full_version_decide_the_ads_and_whether_the_server_coins_are_taken(NetworkReachability net, int full, int serverCoins, int coins, bool ads)
+	[InlineData(NetworkReachability.ReachableViaLocalAreaNetwork, 1500, 1500, true)]
+	[InlineData(NetworkReachability.ReachableViaCarrierDataNetwork, 1500, 1500, true)]
+	[InlineData(NetworkReachability.ReachableViaLocalAreaNetwork, 300, 500, true)]
+	[InlineData(NetworkReachability.NotReachable, 1500, 500, false)]
+	public void Connection_decides_the_ads_and_whether_the_server_coins_are_taken_when_higher(NetworkReachability net, int serverCoins, int coins, bool ads)
 	{
 		WebRequests.SaveVirtualGoods(8001, IDConstants.APP_ID, 8001, (uint)serverCoins);
 		Application.internetReachability = net;
-		try { StartWith("Full=" + full, "TotalCoins=500"); }
+		try { StartWith("TotalCoins=500"); }
 		finally { Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork; }
 
 		Assert.Equal(ads, m_output.Contains("Ads: shown"));

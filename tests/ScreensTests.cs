@@ -135,9 +135,9 @@ public class ScreensTests : HostTest
 	[InlineData("VictoryScene", false, NetworkReachability.NotReachable)]
 	public void Result_screens_show_no_ads_in_the_full_version_or_offline(string scene, bool full, NetworkReachability reachability)
 	{
-		PlayerPrefs.SetInt("Full", full ? 1 : 0);
-		PlayerPrefs.Save();
 		StartToMainMenu();
+		IABAndroid.AnswerPaidForTests(full);
+		if (full) Run("click 287 552", "click 425 662", "click 233 561"); // the download popup's No, then buy the full version
 		Application.internetReachability = reachability;
 		Engine.LoadScene(scene);
 		Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
