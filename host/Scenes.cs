@@ -92,8 +92,8 @@ public static class Scenes
 				Child(chicken, "FireModel", typeof(Renderer), typeof(AnimatedSpriteScript)).renderer.sharedMaterial = FireSprite;
 				return chicken;
 			});
-		Engine.RegisterPrefab("Prefabs/Powerups/GoldenPrefab", () => Walker("GoldenPrefab", typeof(PowerupScript), typeof(PowerupAnimationScript)));
-		Engine.RegisterPrefab("Prefabs/Obstacles/KittenPrefab", () => Walker("KittenPrefab", typeof(KittenScript), typeof(KittenAnimationScript)));
+		Engine.RegisterPrefab("Prefabs/Powerups/GoldenPrefab", () => AnimatedWalker("GoldenPrefab", typeof(PowerupScript), typeof(PowerupAnimationScript)));
+		Engine.RegisterPrefab("Prefabs/Obstacles/KittenPrefab", () => AnimatedWalker("KittenPrefab", typeof(KittenScript), typeof(KittenAnimationScript)));
 		foreach (var name in Bullets)
 			Prefab("Prefabs/Bullets/" + name + "BulletPrefab", "Bullet", typeof(Rigidbody), typeof(BoxCollider), typeof(ElapsedBulletScript));
 		foreach (var name in Stages)
@@ -112,13 +112,20 @@ public static class Scenes
 		Prefab("Prefabs/CooldownEffects/UltimateStoneCoolDownPrefab", null, typeof(UltimateStoneButonScript));
 	}
 
-	/// <summary>A walking target: a rigidbody, a box tall enough for the stones' flight height, an animated model.</summary>
+	/// <summary>A walking target: a rigidbody and a box tall enough for the stones' flight height.</summary>
 	static GameObject Walker(string name, params Type[] scripts)
 	{
 		var walker = Object(name, null, typeof(Rigidbody), typeof(BoxCollider));
 		((BoxCollider)walker.collider).size = new Vector3(3, 10, 3);
-		if (name == "GoldenPrefab" || name == "KittenPrefab") Child(walker, "Model", typeof(Animation));
 		foreach (var script in scripts) walker.AddComponent(script);
+		return walker;
+	}
+
+	/// <summary>A walker whose animation script finds its Animation on a child model.</summary>
+	static GameObject AnimatedWalker(string name, params Type[] scripts)
+	{
+		var walker = Walker(name, scripts);
+		Child(walker, "Model", typeof(Animation));
 		return walker;
 	}
 
