@@ -11,17 +11,8 @@ public class ChaptersTests : GameTest
 	/// <summary>Saves a game at the chapter and wave, buys the full version on the main menu if asked, and continues it.</summary>
 	string Continue(int chapter, int wave, bool full = false, int life = 100, int score = 0)
 	{
-		UnityEngine.Random.seed = 7;
-		foreach (var (key, value) in new[] { ("Chapter", chapter), ("WaveCount", wave), ("CurrentLife", life), ("LastScore", score) })
-			PlayerPrefs.SetInt(key, value);
-		PlayerPrefs.Save();
 		IABAndroid.AnswerPaidForTests(full);
-		StartToMainMenu();
-		Run("click 287 552"); // the download popup's No
-		if (full) Run("click 425 662", "click 233 561", "click 339 313"); // buy the full version, close
-		Run("click 80 375", "click 240 475", "frames 5"); // Play, Continue
-		Assert.Equal("GameScene", Application.loadedLevelName);
-		return m_output;
+		return ContinueSaved(chapter, wave, life, score, full ? BuyFullVersion : new string[0]);
 	}
 
 	readonly List<GameObject> m_enemies = new List<GameObject>();

@@ -81,16 +81,46 @@ public abstract class GameTest : HostTest
 		Run("press 240 608", $"move {240 * (1 - aim / 3.4641f)} 500", "release", "frames 20");
 	}
 
-	/// <summary>The live classic chicken nearest the fence that a stone can reach (stones count as a miss past z 25).</summary>
-	protected static GameObject Target()
+	/// <summary>The main menu commands that buy the full version with billing answering paid, then close its popup.</summary>
+	protected static readonly string[] BuyFullVersion = { "click 425 662", "click 233 561", "click 339 313" };
+
+	/// <summary>Saves a game at the chapter and wave, runs the given main menu commands, and continues it to GameScene's setup screen; returns what the continue printed.</summary>
+	protected string ContinueSaved(int chapter, int wave, int life, int score, params string[] menu)
+	{
+		UnityEngine.Random.seed = 7;
+		foreach (var (key, value) in new[] { ("Chapter", chapter), ("WaveCount", wave), ("CurrentLife", life), ("LastScore", score) })
+			PlayerPrefs.SetInt(key, value);
+		PlayerPrefs.Save();
+		StartToMainMenu();
+		Run("click 287 552"); // the download popup's No
+		Run(menu);
+		string log = Run("click 80 375", "click 240 475", "frames 5"); // Play, Continue
+		Assert.Equal("GameScene", Application.loadedLevelName);
+		return log;
+	}
+
+	/// <summary>The live chicken of the given kinds (classic when none is given) nearest the fence that a stone can reach (stones count as a miss past z 25).</summary>
+	protected static GameObject Target(params string[] kinds)
 	{
 		GameObject best = null;
-		for (int i = 0; i < 16; i++)
-		{
-			var chicken = GameObject.Find("Classic" + i);
-			if (chicken != null && chicken.collider.enabled && chicken.transform.position.z < 24
-				&& (best == null || chicken.transform.position.z < best.transform.position.z)) best = chicken;
-		}
+		foreach (var kind in kinds.Length > 0 ? kinds : new[] { "Classic" })
+			for (int i = 0; i < 16; i++)
+			{
+				var chicken = GameObject.Find(kind + i);
+				if (chicken != null && chicken.collider.enabled && chicken.transform.position.z < 24
+					&& (best == null || chicken.transform.position.z < best.transform.position.z)) best = chicken;
+			}
 		return best;
+	}
+
+	/// <summary>Shoots the nearest chicken of the given kinds until the wave ends.</summary>
+	protected void KillTheWave(params string[] kinds)
+	{
+		for (int i = 0; i < 500 && GameCoreScript.GetInstance().waveState != Constants.END_WAVE; i++)
+		{
+			var chicken = Target(kinds);
+			if (chicken != null) ShootAt(chicken.transform.position);
+			Run("frames 5");
+		}
 	}
 }

@@ -33,11 +33,7 @@ public class GameSceneTests : GameTest
 	[Fact]
 	public void A_mummy_tile_opens_the_mummy_card_and_its_close_button_closes_it()
 	{
-		PlayerPrefs.SetInt("Chapter", 2);
-		PlayerPrefs.SetInt("WaveCount", 2);
-		PlayerPrefs.Save();
-		StartToMainMenu();
-		Run("click 287 552", "click 80 375", "click 240 475", "frames 5"); // Play, then Continue
+		ContinueSaved(2, 2, 100, 0);
 
 		Run("click 100 100", "frames 1");
 		Assert.Contains("\"Mummy Roasted Chicken\"", Screen());
@@ -96,12 +92,7 @@ public class GameSceneTests : GameTest
 	{
 		StartNewGame();
 		ConfirmSetup();
-		while (GameCoreScript.GetInstance().waveState != Constants.END_WAVE)
-		{
-			var chicken = Target();
-			if (chicken != null) ShootAt(chicken.transform.position);
-			Run("frames 5");
-		}
+		KillTheWave();
 		Run("frames 1");
 		string screen = Screen();
 		Assert.Contains("\"Level: 1\"", screen);

@@ -71,7 +71,7 @@ public class PauseTests : GameTest
 	public void Results_shop_buys_in_game_Back_returns_to_the_results_setup_reopens_the_setup_and_Next_starts_the_wave()
 	{
 		Play();
-		KillTheWave();
+		KillTheWave(Chickens);
 		Run("click 165 474", "frames 1");
 		Assert.Contains("[Textures/Background/shop_bg]", Screen());
 		Run("click 81 267", "click 167 510", "frames 1");
@@ -91,40 +91,15 @@ public class PauseTests : GameTest
 		Assert.Equal(1, Core.waveCount);
 	}
 
-	void KillTheWave()
-	{
-		for (int i = 0; i < 500 && Core.waveState != Constants.END_WAVE; i++)
-		{
-			var chicken = Chicken();
-			if (chicken != null) ShootAt(chicken.transform.position);
-			Run("frames 5");
-		}
-	}
-
-	/// <summary>The live classic or cold cut chicken nearest the fence.</summary>
-	static GameObject Chicken()
-	{
-		GameObject best = null;
-		for (int i = 0; i < 32; i++)
-		{
-			var chicken = GameObject.Find((i < 16 ? "Classic" : "Coldcut") + i % 16);
-			if (chicken != null && chicken.collider.enabled && chicken.transform.position.z < 24
-				&& (best == null || chicken.transform.position.z < best.transform.position.z)) best = chicken;
-		}
-		return best;
-	}
+	/// <summary>The kinds of chicken in the waves these tests play.</summary>
+	static readonly string[] Chickens = { "Classic", "Coldcut" };
 
 	/// <summary>Continues at wave 4 (with a fence that holds) and plays it to its end, where the bonus wave waits.</summary>
 	void PlayWave4()
 	{
-		PlayerPrefs.SetInt("WaveCount", 4);
-		PlayerPrefs.SetInt("CurrentLife", 100000);
-		PlayerPrefs.Save();
-		Random.seed = 7;
-		StartToMainMenu();
-		Run("click 287 552", "click 80 375", "click 240 475", "frames 5");
+		ContinueSaved(0, 4, 100000, 0);
 		ConfirmSetup();
-		KillTheWave();
+		KillTheWave(Chickens);
 		Assert.Equal(Constants.BONUS, Core.waveType);
 		Run("frames 1");
 		Assert.Contains("\"Bonus Wave\"", Screen());
@@ -141,12 +116,12 @@ public class PauseTests : GameTest
 		PlayerStatsScript.COMBO = 0;
 		Run("frames 1");
 		int score = PlayerStatsScript.SCORE;
-		var chicken = Chicken();
+		var chicken = Target(Chickens);
 		ShootAt(chicken.transform.position);
 		Assert.False(chicken.collider.enabled);
 		Assert.Equal(score + 150, PlayerStatsScript.SCORE);
 
-		for (int i = 0; i < 12; i++) ShootAt(Chicken().transform.position);
+		for (int i = 0; i < 12; i++) ShootAt(Target(Chickens).transform.position);
 		Assert.Equal(11, Core.totalEnemy);
 
 		Run("key Escape");
@@ -160,7 +135,7 @@ public class PauseTests : GameTest
 		Run("frames 2");
 		Assert.Equal(Constants.END_WAVE, Core.waveState);
 		Assert.Equal(Constants.NORMAL, Core.waveType);
-		Assert.Null(Chicken());
+		Assert.Null(Target(Chickens));
 
 		Run("click 325 474", "frames 5");
 		Assert.Equal(5, Core.waveCount);

@@ -7,20 +7,6 @@ public class SpellsTests : GameTest
 {
 	const string Slot1 = "click 35 112"; // the first slot's spell icon and equip button, one over the other
 
-	/// <summary>Continues the saved wave from the main menu to GameScene's setup screen, after the given main menu commands.</summary>
-	void ContinueWave(int chapter, int wave, params string[] menu)
-	{
-		PlayerPrefs.SetInt("Chapter", chapter);
-		PlayerPrefs.SetInt("WaveCount", wave);
-		PlayerPrefs.SetInt("CurrentLife", 100);
-		PlayerPrefs.Save();
-		UnityEngine.Random.seed = 7;
-		StartToMainMenu();
-		Run("click 287 552");
-		Run(menu);
-		Run("click 80 375", "click 240 475", "frames 5");
-	}
-
 	static int Flying(string stone) { return Enumerable.Range(0, 26).Count(i => GameObject.Find(stone + i) != null); }
 
 	[Theory]
@@ -32,7 +18,7 @@ public class SpellsTests : GameTest
 	public void A_spell_equips_its_stone_for_the_spell_time_then_cools_down_before_it_can_be_pressed_again(int x, int y, int type, string hit, string effect)
 	{
 		if (type == 10) IABAndroid.AnswerPaidForTests(true);
-		ContinueWave(0, 7, type == 10 ? new[] { "click 425 662", "click 233 561", "click 339 313" } : new string[0]);
+		ContinueSaved(0, 7, 100, 0, type == 10 ? BuyFullVersion : new string[0]);
 		Run("click 230 590");
 		Assert.Equal(type == 10, Screen().Contains("[Textures/Button/inventory_ultimate_stone]")); // only the full version offers it
 		Run($"click {x} {y}");
@@ -64,7 +50,7 @@ public class SpellsTests : GameTest
 	[Fact]
 	public void A_spell_pressed_again_long_after_its_cooldown_cools_down_again_after_use()
 	{
-		ContinueWave(0, 1);
+		ContinueSaved(0, 1, 100, 0);
 		Run("click 230 590", "click 72 244");
 		ConfirmSetup();
 		PlayerStatsScript.LIFE = 100000;
