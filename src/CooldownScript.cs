@@ -86,11 +86,11 @@ public class CooldownScript : MonoBehaviour
 			}
 			else if(m_durationTime <= 0f)
 			{
-				// && binds tighter than ||, so a POWER_TYPE above ODIN_TYPE passes this test on
-				// its own, without the other checks.
+				// Resets a spell stone (1..4) or the ultimate stone (above ODIN_TYPE), unless a
+				// power-up is on.
 				if(!GameCoreScript.GetInstance().isPowerUp && equipCheck <= 0 && 
-					PlayerStatsScript.POWER_TYPE > 0 && PlayerStatsScript.POWER_TYPE <= 4 || 
-					PlayerStatsScript.POWER_TYPE > (int)Constants.ODIN_TYPE)
+					(PlayerStatsScript.POWER_TYPE > 0 && PlayerStatsScript.POWER_TYPE <= 4 || 
+					PlayerStatsScript.POWER_TYPE > (int)Constants.ODIN_TYPE))
 				{
 					// The counter makes the reset to bullet type 0 happen once per activation;
 					// SetEnable clears it again.

@@ -168,6 +168,8 @@ public class GameCoreScript
 		
 		m_totalCoins += PlayerStatsScript.TMPCOINS;
 		SaveCurrentCoins ();
+		m_lastScore = PlayerStatsScript.SCORE;
+		m_currentLife = PlayerStatsScript.LIFE;
 		PlayerPrefs.SetInt("LastScore", PlayerStatsScript.SCORE);
 		PlayerPrefs.SetInt("Score", m_bestScore);
 		PlayerPrefs.SetInt("Combo", m_bestCombo);
@@ -196,6 +198,7 @@ public class GameCoreScript
 		FlurryManager.FlurryDeadEvent ();
 		Time.timeScale = 0;
 		ResetCurrentLevel ();
+		m_gameControl = 0;
 		Application.LoadLevel ("VictoryScene");
 	}
 
@@ -286,9 +289,9 @@ public class GameCoreScript
 		{
 			int fenceDur = 0;
 			if(isFull){
-				fenceDur = 100+m_fenceDurabilty+100;
+				fenceDur = 100+fenceDurabilty+100;
 			}else{
-				fenceDur = 100+m_fenceDurabilty;
+				fenceDur = 100+fenceDurabilty;
 			}
 			if( qtyRepairTool > 0 && PlayerStatsScript.LIFE <= (fenceDur-25) ){
 				qtyRepairTool --;

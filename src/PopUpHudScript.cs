@@ -748,6 +748,7 @@ public class PopUpHudScript : MonoBehaviour
 			}
 			m_coreScript.waveState = 0; 
 			m_coreScript.waveCount++;
+			PlayerStatsScript.TMPCOINS = 0;
 			
 			m_enableGui = true;
 		} else {

@@ -79,9 +79,9 @@ public class ChaptersTests : GameTest
 	[Theory]
 	[InlineData(2, false, "Giant", "LastBattle")]
 	[InlineData(3, true, "Fearless", "Quest")]
-	public void The_last_chapters_tenth_wave_brings_its_boss_and_victory_which_resets_the_saved_level(int chapter, bool full, string boss, string music)
+	public void The_last_chapters_tenth_wave_brings_its_boss_and_victory_which_resets_the_saved_level_and_Play_again_starts_a_new_game(int chapter, bool full, string boss, string music)
 	{
-		string log = Continue(chapter, 9, full);
+		string log = Continue(chapter, 9, full, 100, 1000);
 		log += ClearWave();
 
 		Assert.Contains($"Sound: Audio/BGM/{music} (loop)", log);
@@ -94,6 +94,9 @@ public class ChaptersTests : GameTest
 		Assert.Contains("Chapter=0", prefs);
 		Assert.Contains("WaveCount=0", prefs);
 		Assert.Equal((0, 0), (GameCoreScript.GetInstance().chapter, GameCoreScript.GetInstance().waveCount));
+
+		Run("click 370 640", "frames 5");
+		Assert.Equal((full ? 200 : 100, 0), (PlayerStatsScript.LIFE, PlayerStatsScript.SCORE));
 	}
 
 	[Theory]

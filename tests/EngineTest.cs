@@ -19,6 +19,7 @@ public abstract class EngineTest : IDisposable
 		IABAndroid.AnswerPaidForTests(false);
 		TapjoyAndroid.getTapPoints();
 		TapjoyAndroid.spendTapPoints(TapjoyAndroidManager.s_totalTapPoints);
+		TapjoyAndroidManager.s_isfeaturedAppDidLoad = false;
 	}
 
 	/// <summary>Reads the preferences file again, as a restarted program would.</summary>

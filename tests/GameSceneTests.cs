@@ -88,7 +88,7 @@ public class GameSceneTests : GameTest
 	}
 
 	[Fact]
-	public void Killing_the_whole_wave_shows_the_results_saves_the_progress_and_Next_starts_the_next_wave()
+	public void Killing_the_whole_wave_shows_the_results_saves_the_progress_and_Next_starts_the_next_wave_whose_results_count_only_its_coins()
 	{
 		StartNewGame();
 		ConfirmSetup();
@@ -109,5 +109,25 @@ public class GameSceneTests : GameTest
 		Run("click 325 474", "frames 5");
 		Assert.Equal(Constants.START_WAVE, GameCoreScript.GetInstance().waveState);
 		Assert.Equal(1, GameCoreScript.GetInstance().waveCount);
+		KillTheWave();
+		Run("frames 1");
+		Assert.Contains("\"Coins:  70\"", Screen()); // the second wave's coins only
+		Assert.Contains("TotalCoins=585", Run("prefs"));
+	}
+
+	[Fact]
+	public void Play_again_after_game_over_in_a_continued_game_starts_from_the_last_waves_saved_score_and_life()
+	{
+		ContinueSaved(0, 1, 75, 700);
+		ConfirmSetup();
+		KillTheWave();
+		var saved = (PlayerStatsScript.LIFE, PlayerStatsScript.SCORE);
+		Run("click 325 474", "frames 5");
+		PlayerStatsScript.LIFE = 0;
+		Run("frames 60");
+		Assert.Equal("GameOverScene", Application.loadedLevelName);
+
+		Run("click 370 640", "frames 5");
+		Assert.Equal(saved, (PlayerStatsScript.LIFE, PlayerStatsScript.SCORE));
 	}
 }

@@ -151,6 +151,19 @@ public class MainMenuTests : HostTest
 		Assert.Equal(!paid, Run(ToShopAndBack).Contains("Ads: shown")); // no ads in the full version
 	}
 
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void The_offer_walls_featured_app_shows_on_the_main_menu_unless_the_game_is_full(bool full)
+	{
+		IABAndroid.AnswerPaidForTests(full);
+		StartWith();
+		Assert.Contains("Tapjoy: featured app shown", m_output);
+		Run(BuyFull, BuyFullYes, PopupClose);
+
+		Assert.Equal(!full, Run(ToShopAndBack).Contains("Tapjoy: featured app shown"));
+	}
+
 	[Fact]
 	public void Bought_goods_come_back_from_the_server_after_a_restart_without_prefs()
 	{

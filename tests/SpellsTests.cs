@@ -61,6 +61,21 @@ public class SpellsTests : GameTest
 		Assert.Equal(0, PlayerStatsScript.POWER_TYPE);
 	}
 
+	[Fact]
+	public void The_ultimate_stone_stays_equipped_when_pressed_after_another_spell_has_run_out()
+	{
+		IABAndroid.AnswerPaidForTests(true);
+		ContinueSaved(0, 7, 100, 0, BuyFullVersion);
+		Run("click 230 590", "click 272 412", "click 370 590", "click 372 244"); // ultimate stone and mud
+		ConfirmSetup();
+		PlayerStatsScript.LIFE = 100000;
+		Run("click 35 192", "frames 460");
+		Assert.Equal(0, PlayerStatsScript.POWER_TYPE);
+
+		Run(Slot1, "frames 30");
+		Assert.Equal(Constants.ULTIMATE_TYPE, PlayerStatsScript.POWER_TYPE);
+	}
+
 	[Theory]
 	[InlineData(72, 332, "SlimyStone", 5, "Slimy", 1)]
 	[InlineData(172, 332, "PoisonStone", 6, "Poison", 1)]
@@ -136,12 +151,14 @@ public class SpellsTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(100, 100, 2)]
-	[InlineData(75, 100, 1)]
-	[InlineData(50, 75, 1)]
-	public void The_repair_button_uses_a_tool_to_give_a_damaged_fence_25_life_back(int life, int repaired, int tools)
+	[InlineData(0, 100, 100, 2)]
+	[InlineData(0, 75, 100, 1)]
+	[InlineData(0, 50, 75, 1)]
+	[InlineData(2, 115, 140, 1)] // fence upgraded twice: full at 140
+	public void The_repair_button_uses_a_tool_to_give_a_damaged_fence_25_life_back(int upgrades, int life, int repaired, int tools)
 	{
 		PlayerPrefs.SetInt("RepairTool", 2);
+		PlayerPrefs.SetInt("FenceDurabilty", upgrades);
 		PlayerPrefs.Save();
 		StartNewGame();
 		ConfirmSetup();

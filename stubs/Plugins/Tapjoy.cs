@@ -1,12 +1,14 @@
-// Stand-in for the Tapjoy Android offer-wall plugin: a points balance (0 at start) that only tests add to; opening the offer wall or featured app prints.
+// Stand-in for the Tapjoy Android offer-wall plugin: a points balance (0 at start) that only tests add to; init reports its featured app loaded at once; opening the offer wall or featured app prints.
 using UnityEngine;
 
 public static class TapjoyAndroid
 {
 	static int s_balance;
 
+	/// <summary>Starts the plugin, which loads its featured app: reported loaded at once (s_isfeaturedAppDidLoad).</summary>
 	public static void init(string appId, string secretKey, bool enableLogging)
 	{
+		TapjoyAndroidManager.s_isfeaturedAppDidLoad = true;
 	}
 
 	/// <summary>Reports the balance into TapjoyAndroidManager.s_totalTapPoints.</summary>
