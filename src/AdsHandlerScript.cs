@@ -42,12 +42,12 @@ public static class AdsHandlerScript
     public static void ShareFB(int p_score, int p_maxCombo)
     {
         var desc = "I just scored " + p_score + " and max combo of " + p_maxCombo
-            + " on Attack of the Roasted Chickens!";
+            + " on Slingshot Game!";
 
         Social.ShareFacebook(desc,
             "http://social.example/pages/game",
             "Can you beat my record?",
-            "Attack of the Roasted Chickens is an entertaining slingshot-shooting game of roasted chickens from " +
+            "Slingshot Game is an entertaining slingshot-shooting game of roasted chickens from " +
                 "Evtarel Games Get it now and have fun shooting the slapping roasted chickens!",
             "http://social.example/images/game.png",
             "YOUR_FACEBOOK_APP_ID",
@@ -60,7 +60,7 @@ public static class AdsHandlerScript
     public static void ShareTwitter(int p_score, int p_maxCombo)
     {
         var desc = "I just scored " + p_score + " and max combo of " + p_maxCombo
-                + " in Attack of Roasted Chickens! Get it now and beat me in shooting roasted chickens!";
+                + " in Slingshot Game! Get it now and beat me in shooting roasted chickens!";
 
         Social.ShareTwitter(desc);
     }

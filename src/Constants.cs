@@ -405,10 +405,10 @@ public class Constants {
 	#endregion
 	
 	#region Social Networking Constants
-	public const string FB_MSG = "posting score and max combo from Attack of Roasted Chickens";
+	public const string FB_MSG = "posting score and max combo from Slingshot Game";
 	public const string FB_CAPTION = "Can you beat my record?";
 	public const string FB_PIC = "http://games.example/social/facebook/images/AOTRC.png";
-	public const string FB_DESC = "Attack of the Roasted Chickens is an entertaining slingshot-shooting game of roasted chickens from Example Studio Get it now and have fun shooting the slapping roasted chickens!";
+	public const string FB_DESC = "Slingshot Game is an entertaining slingshot-shooting game of roasted chickens from Example Studio Get it now and have fun shooting the slapping roasted chickens!";
 	
 	/// <summary>
 	/// Placeholder values need to be replaced with real identifiers before the sharing calls can

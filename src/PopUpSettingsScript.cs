@@ -78,7 +78,7 @@ public class PopUpSettingsScript : MonoBehaviour
 		if(GUI.Button(m_feedBackRects[4], string.Empty,bgButtonStyle))
 		{
 			m_sounds.PlayButtonClick();
-			EtceteraAndroid.showEmailComposer("support@games.example", "Attack of The Roasted Chickens Support", string.Empty, true);
+			EtceteraAndroid.showEmailComposer("support@games.example", "Slingshot Game Support", string.Empty, true);
 		}
 		GUI.Label(m_feedBackRects[4], UIConstants.SEND_TXT, m_sendCloseBtnStyle);
 

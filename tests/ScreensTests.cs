@@ -42,7 +42,7 @@ public class ScreensTests : HostTest
 		StartToOptions();
 
 		Run("click 243 689", "click 138 666");
-		Assert.Matches("E-mail: to support@games.example, subject \".+ Support\"", m_output);
+		Assert.Contains("E-mail: to support@games.example, subject \"Slingshot Game Support\"", m_output);
 		Assert.Contains("[Textures/Button/facebook2] (disabled)", Screen());
 		Run("click 318 666", "frames 1");
 		Assert.DoesNotContain("feedback_bg", Screen());
@@ -154,7 +154,7 @@ public class ScreensTests : HostTest
 
 		Run("click 100 640");
 
-		Assert.Contains("Social: Facebook post \"I just scored 120 and max combo of 7 on ", m_output);
+		Assert.Contains("Social: Facebook post \"I just scored 120 and max combo of 7 on Slingshot Game!\"", m_output);
 	}
 
 	[Fact]
