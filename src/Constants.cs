@@ -105,7 +105,7 @@ public class Constants {
 	/// </summary>
 	public static int[] COMBO_MIN = { 5, 10, 20, 50, 100, 150 };
 	public static int[] COMBO_MAX = { 9, 19, 49, 99, 149, 199 };
-	public static int[] COMBO_BONUS = { 50, 100, 250, 600, 150, 2000 };
+	public static int[] COMBO_BONUS = { 50, 100, 250, 600, 1500, 2000 };
 	
 	public const int NEW_GAME = 0;
 	public const int CONTINUE_GAME = 1;

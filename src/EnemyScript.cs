@@ -540,6 +540,7 @@ public class EnemyScript : MonoBehaviour {
 	private void HitOnPowerups(int powerType) {
 		
 		m_enemyDmg = Constants.POWER_DAMAGE[powerType];
+		m_isCrit = false;
 		
 		switch (powerType) {
 			
@@ -575,7 +576,7 @@ public class EnemyScript : MonoBehaviour {
 			case 3:
 				m_sfxScript.PlaySfxNormalHit();
 				
-				m_starMesh.gameObject.SetActiveRecursively(true);
+				if (m_starMesh != null) m_starMesh.gameObject.SetActiveRecursively(true);
 			
 				m_isStunned = true;
 				m_stunEffectDuration = 5f;
@@ -593,7 +594,7 @@ public class EnemyScript : MonoBehaviour {
 			case 5: 
 				m_sfxScript.PlaySfxSlimeHit();
 				
-				m_slimeMesh.renderer.enabled = true;
+				if (m_slimeMesh != null) m_slimeMesh.renderer.enabled = true;
 			
 				m_isSlimed = true;
 				m_slimeEffectDuration = 3f;
@@ -676,7 +677,7 @@ public class EnemyScript : MonoBehaviour {
 			m_stunEffectDuration -= Time.deltaTime;
 			if (m_stunEffectDuration <= 0f) {
 				
-				m_starMesh.gameObject.SetActiveRecursively(false);
+				if (m_starMesh != null) m_starMesh.gameObject.SetActiveRecursively(false);
 				
 				moveSpeed = Constants.ENEMY_MOVESPEED[chickenType];
 				m_isStunned = false;
@@ -688,7 +689,7 @@ public class EnemyScript : MonoBehaviour {
 			m_slimeEffectDuration -= Time.deltaTime;
 			if (m_slimeEffectDuration <= 0f) {
 				
-				m_slimeMesh.renderer.enabled = false;
+				if (m_slimeMesh != null) m_slimeMesh.renderer.enabled = false;
 				
 				moveSpeed = Constants.ENEMY_MOVESPEED[chickenType];
 				attackDelay = Constants.ENEMY_ATTACK_DELAY[chickenType];
@@ -809,7 +810,7 @@ public class EnemyScript : MonoBehaviour {
 	
 	private void OffMeshEffect() {
 		
-		m_slimeMesh.renderer.enabled = false;
+		if (m_slimeMesh != null) m_slimeMesh.renderer.enabled = false;
 	}
 	
 	#region getter setter

@@ -40,7 +40,9 @@ public class FaceBookData : MonoBehaviour {
 		
 		yield return m_wwwName;
 		
-		fbname = m_wwwName.text;
+		// A failed request keeps the placeholder.
+		if (m_wwwName.error == null)
+			fbname = m_wwwName.text;
 	}
 	
 	private IEnumerator GetPicture(string p_id) {
@@ -50,6 +52,7 @@ public class FaceBookData : MonoBehaviour {
 		
 		yield return m_wwwPicture;
 		
-		fbpicture = m_wwwPicture.texture;
+		if (m_wwwPicture.error == null)
+			fbpicture = m_wwwPicture.texture;
 	}
 }

@@ -279,6 +279,8 @@ public class GameCoreScript
 						SaveCurrentCoins ();
 						PlayerPrefs.Save ();
 						TapjoyAndroid.spendTapPoints (m_tapPoints);
+						//Credited once: clear the stale totals until the balance is reported again
+						m_tapPoints = TapjoyAndroidManager.s_totalTapPoints = 0;
 						TapjoyAndroid.getTapPoints ();
 				}
 	}

@@ -183,7 +183,8 @@ public class GuiHudScript : MonoBehaviour {
 	private void Update() 
 	{		
 		// This runs in Update rather than OnGUI so the countdown ticks once per frame.
-		// Time.deltaTime here still advances while timeScale is 0.
+		// Time.deltaTime is scaled, so the countdown stands still while timeScale is 0; the
+		// setup screen sets it to 1 before starting the countdown.
 		PauseTimer ();		
 	}	
 	

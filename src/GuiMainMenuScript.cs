@@ -292,7 +292,7 @@ public class GuiMainMenuScript : MonoBehaviour {
 		}
 		
 		//	Exit
-		if( GUI.Button( m_menuRects[EXIT], string.Empty, m_btnStyle[0] ) || Input.GetKeyDown(KeyCode.Escape) )
+		if( GUI.Button( m_menuRects[EXIT], string.Empty, m_btnStyle[0] ) || (GUI.enabled && Input.GetKeyDown(KeyCode.Escape)) )
 		{
 			m_sounds.PlayButtonClick();
 			m_mainMenuPopUp.showQuit = true;

@@ -144,8 +144,8 @@ public class GuiVictoryScript : MonoBehaviour
 		} else {
 			// Without the custom font both styles fall back to the same 36-size font, so the title
 			// is not larger than the results.
-			m_robinFilled30Style = UIHelper.NewTextStyle (Color.yellow, UIHelper.MIDLEFT, "ARIALUNI36_Hi", "ARIALUNI36_Hi");
-			m_robinFilled50Style = UIHelper.NewTextStyle (Color.yellow, UIHelper.MIDCENTER, "ARIALUNI36_Hi", "ARIALUNI36_Hi");
+			m_robinFilled30Style = UIHelper.NewTextStyle (Color.yellow, UIHelper.MIDLEFT, "ARIALUNI36_Hi", "ARIALUNI36_Lo");
+			m_robinFilled50Style = UIHelper.NewTextStyle (Color.yellow, UIHelper.MIDCENTER, "ARIALUNI36_Hi", "ARIALUNI36_Lo");
 		}
 		
 	}

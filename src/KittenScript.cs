@@ -43,6 +43,8 @@ public class KittenScript : MonoBehaviour
         m_isDestroy = false;
 
         m_destroyTime = 0f;
+        m_smokeChecker = 0;
+        collider.enabled = true;
 
         m_timer = 9.5f;
 
@@ -52,6 +54,10 @@ public class KittenScript : MonoBehaviour
         // OnEnable runs again on each reuse from the pool, so the flags and timers are reset here.
         m_player = GameObject.FindWithTag("Player");
         m_smokeEffect = Constants.SMOKE_CAT;
+
+        m_pointPosition = transform.position;
+        // The floating score starts at mid-screen and rises 200 pixels per second.
+        m_targY = Screen.height / 2;
     }
 
     private void InitSkins()
@@ -75,10 +81,6 @@ public class KittenScript : MonoBehaviour
             as GameSfxScript;
         m_animScript = gameObject.GetComponent(typeof(KittenAnimationScript)) 
             as KittenAnimationScript;
-
-        m_pointPosition = transform.position;
-        // The floating score starts at mid-screen and rises 200 pixels per second.
-        m_targY = Screen.height / 2;
 
         InitSkins();
     }
@@ -164,7 +166,7 @@ public class KittenScript : MonoBehaviour
     private void DestroySmoke()
     {
         m_timer -= Time.deltaTime;
-        // m_smokeChecker is never reset, so a reused object does not smoke again.
+        // m_smokeChecker lets the smoke appear once per life; OnEnable resets it.
         if (m_timer <= 0f && m_onHit == false && m_smokeChecker <= 0)
         {
             m_smokeChecker++;

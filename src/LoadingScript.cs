@@ -61,6 +61,6 @@ public class LoadingScript : MonoBehaviour
                 UIHelper.TOPLEFT, "ROBINFILLED20_Hi", "ROBINFILLED20_Lo");
         else
             m_robinFilled20Black = UIHelper.NewTextStyle(Color.white,
-                UIHelper.TOPLEFT, "ARIALUNI20_Hi", "ARIALUNI20_Hi");
+                UIHelper.TOPLEFT, "ARIALUNI20_Hi", "ARIALUNI20_Lo");
     }
 }

@@ -44,12 +44,12 @@ public class Metrics
 
 		if (Application.platform != RuntimePlatform.Android)
         {
-            // Screen.dpi is 0 when it is unknown, so density falls back to the area ratio; for
-            // example 960x640 against 480x320 gives 4.
+            // Screen.dpi is 0 when it is unknown, so density falls back to the square root of the
+            // area ratio; for example 960x640 against 480x320 gives 2, that is 320 dpi.
             if (Screen.dpi == 0)
             {
-                Density = (float) (Screen.width * Screen.height) / (BaseWidth * BaseHeight);
-                DensityDPI = (int)Density;
+                Density = Mathf.Sqrt((float) (Screen.width * Screen.height) / (BaseWidth * BaseHeight));
+                DensityDPI = (int)(Density * BASE_DPI);
             }
             else
             {
@@ -62,9 +62,9 @@ public class Metrics
             HeightPixels = Screen.height;
 			WidthPixels = Screen.width;
 			ScaledDensity = Density;
-            // These divide by Screen.dpi and give infinity when it is 0.
-            XDPI = Screen.width / Screen.dpi;
-            YDPI = Screen.height / Screen.dpi;
+            // Pixels per inch, as Android's xdpi and ydpi; from the density when Screen.dpi is 0.
+            XDPI = Density * BASE_DPI;
+            YDPI = Density * BASE_DPI;
 			return;
 		}
 

@@ -55,6 +55,8 @@ public class PowerupScript : MonoBehaviour
         m_isShowScore = false;
         m_isDestroy = false;
         m_destroyTime = 0f;
+        m_smokeChecker = 0;
+        collider.enabled = true;
 
         // A shorter life than the kitten: smoke appears at 4.5 s and the object is hidden at 5 s.
         m_timer = 4.5f;
@@ -62,6 +64,9 @@ public class PowerupScript : MonoBehaviour
 
         m_player = GameObject.FindWithTag("Player");
         m_smokeEffect = Constants.SMOKE_GOLD;
+
+        m_pointPosition = transform.position;
+        m_targY = Screen.height / 2;
     }
 
     private void Start()
@@ -70,9 +75,6 @@ public class PowerupScript : MonoBehaviour
             as GameSfxScript;
         m_animScript = gameObject.GetComponent(typeof(PowerupAnimationScript)) 
             as PowerupAnimationScript;
-
-        m_pointPosition = transform.position;
-        m_targY = Screen.height / 2;
 
         InitSkins();
     }

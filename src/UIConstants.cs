@@ -308,7 +308,7 @@ public class UIConstants {
 	public static Texture2D[] BTNS_MAINMENU_NORMAL;
 	public static Texture2D[] BTNS_MAINMENU_HIT;
 	
-	public static Color ROBIN_YELLOW = new Color(244,206,50,255);
+	public static Color ROBIN_YELLOW = new Color(244/255f,206/255f,50/255f,1);
 	/// <summary>
 	/// Static initializers run once, the first time the class is used. The labels are therefore
 	/// fixed in the language active at that moment and do not update if the language changes later.

@@ -161,6 +161,9 @@ public partial class _ILocalizedResource_Impl : MonoBehaviour, ILocalizedResourc
 				// yields "ZH_TW" or similar, which fails to parse and falls back to EN.
 				if (language.CompareTo("zh") == 0)
 					language = language + "_" + obj_Locale.Call<string>("getCountry");
+				// Java reports Hebrew by its old code "iw"; the enum member is HE.
+				if (language.CompareTo("iw") == 0)
+					language = "he";
 			}
 		}
 		

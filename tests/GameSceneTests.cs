@@ -88,6 +88,23 @@ public class GameSceneTests : GameTest
 	}
 
 	[Fact]
+	public void A_kill_in_a_combo_of_100_to_149_adds_its_tiers_bonus_of_1500()
+	{
+		StartNewGame();
+		ConfirmSetup();
+		GameObject chicken;
+		while ((chicken = Target()) == null) Run("frames 10");
+		PlayerStatsScript.COMBO = 99;
+
+		ShootAt(chicken.transform.position);
+		Run("frames 10");
+		ShootAt(chicken.transform.position);
+
+		Assert.Equal(101, PlayerStatsScript.COMBO);
+		Assert.Equal(50 + 1500, PlayerStatsScript.SCORE);
+	}
+
+	[Fact]
 	public void Killing_the_whole_wave_shows_the_results_saves_the_progress_and_Next_starts_the_next_wave_whose_results_count_only_its_coins()
 	{
 		StartNewGame();

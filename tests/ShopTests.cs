@@ -115,7 +115,7 @@ public class ShopTests : HostTest
 	}
 
 	[Fact]
-	public void Offer_wall_points_are_added_when_the_shop_opens_and_when_the_coins_popup_closes()
+	public void Offer_wall_points_are_added_once_when_the_shop_opens_and_when_the_coins_popup_closes()
 	{
 		TapjoyAndroid.AddTestPoints(250);
 		OpenShop(500);
@@ -128,6 +128,10 @@ public class ShopTests : HostTest
 
 		Assert.Contains(CoinLabel(850), Screen());
 		Assert.Contains("TotalCoins=850", Run("prefs"));
+
+		TapjoyAndroidManager.s_isSpendTapFailed = true; // a later spend reported failed
+		Run(Plus, "click 427 317", "frames 1");
+		Assert.Contains(CoinLabel(850), Screen()); // nothing credited twice
 	}
 
 	[Theory]

@@ -76,6 +76,30 @@ public class SpellsTests : GameTest
 		Assert.Equal(Constants.ULTIMATE_TYPE, PlayerStatsScript.POWER_TYPE);
 	}
 
+	[Fact]
+	public void A_chicken_model_without_the_star_and_slime_meshes_takes_a_lightning_hit_and_dies()
+	{
+		new Host(480, 800, PlayerPrefs.FilePath); // the prefabs that Constants loads
+		var model = Constants.CLASSIC_MODEL.transform;
+		var meshes = new[] { model.Find("StarModel"), model.Find("ChickenModel/chickenholder/Bone011/Bone024/SlimeModel") };
+		foreach (var mesh in meshes) mesh.name = "None";
+		try { ContinueSaved(0, 7, 100, 0); }
+		finally { (meshes[0].name, meshes[1].name) = ("StarModel", "SlimeModel"); }
+		Run("click 230 590", "click 272 244");
+		ConfirmSetup();
+		Run(Slot1);
+		GameObject chicken;
+		while ((chicken = Target()) == null) Run("frames 10");
+		var enemy = chicken.GetComponent<EnemyScript>();
+
+		ShootAt(chicken.transform.position);
+		Assert.Equal(60 - 50, enemy.enemyLife);
+		Run("frames 10");
+		ShootAt(chicken.transform.position);
+		Assert.Equal(50, PlayerStatsScript.SCORE);
+		Assert.DoesNotContain("Exception:", m_output);
+	}
+
 	[Theory]
 	[InlineData(72, 332, "SlimyStone", 5, "Slimy", 1)]
 	[InlineData(172, 332, "PoisonStone", 6, "Poison", 1)]
@@ -118,8 +142,16 @@ public class SpellsTests : GameTest
 		return found;
 	}
 
+	/// <summary>Takes copies of a kind from the atlas to the spot, as the spawner does, and puts the others back, until the given one is out again.</summary>
+	static void Respawn(int kind, GameObject wanted, Vector3 spot)
+	{
+		var atlas = Camera.main.GetComponent<CharacterAtlasScript>();
+		GameObject next;
+		while ((next = atlas.GetCharacter(kind, spot, Quaternion.identity)) != wanted) next.SetActiveRecursively(false);
+	}
+
 	[Fact]
-	public void A_kitten_hit_takes_200_points_and_ends_the_combo_and_a_golden_chicken_hit_scores_and_drops_a_power_up()
+	public void A_kitten_hit_takes_200_points_and_ends_the_combo_and_a_golden_chicken_hit_scores_and_drops_a_power_up_also_when_reused()
 	{
 		StartNewGame();
 		UnityEngine.Random.seed = 1; // mini waves 2 and 3 then come in clear columns
@@ -131,12 +163,22 @@ public class SpellsTests : GameTest
 		Assert.Contains("Sound: Audio/SFX/Misc/kitten", m_output);
 		Assert.Equal(50 - 200, PlayerStatsScript.SCORE);
 		Assert.Equal(0, PlayerStatsScript.COMBO);
+		var spot = kitten.transform.position;
+		Run("frames 10");
+		Respawn(Constants.KITTEN, kitten, spot);
+		ShootAt(spot);
+		Assert.Equal(50 - 400, PlayerStatsScript.SCORE);
 
 		var golden = ShootUntil("Golden0");
 		ShootAt(golden.transform.position);
 		Assert.Contains("Sound: Audio/SFX/Misc/power_pick", m_output);
-		Assert.Equal(50 - 200 + 50 + 100, PlayerStatsScript.SCORE);
+		Assert.Equal(50 - 400 + 50 + 100, PlayerStatsScript.SCORE);
 		Assert.True(GameCoreScript.GetInstance().isPowerUp);
+		spot = golden.transform.position;
+		Run("frames 10");
+		Respawn(Constants.GOLDEN, golden, spot);
+		ShootAt(spot);
+		Assert.Equal(50 - 400 + 50 + 100 + 100, PlayerStatsScript.SCORE);
 		int type = PlayerStatsScript.POWER_TYPE, shots = PlayerStatsScript.TMP_POWERQTY;
 		Assert.InRange(type, 5, 9);
 		Assert.Equal(new[] { 0, 0, 0, 0, 0, Constants.TMP_SLIMY_QTY, Constants.TMP_POISON_QTY, Constants.TMP_BURST_QTY, Constants.TMP_SCATTER_QTY, Constants.TMP_ODIN_QTY }[type], shots);

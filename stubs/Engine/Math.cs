@@ -184,6 +184,7 @@ namespace UnityEngine
 		public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
 		public static int Clamp(int value, int min, int max) { return value < min ? min : value > max ? max : value; }
 		public static float Sin(float f) { return (float)Math.Sin(f); }
+		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 		static float Repeat(float t, float length) { return t - (float)Math.Floor(t / length) * length; }
 
 		public static float PingPong(float t, float length)
