@@ -142,12 +142,15 @@ public class SpellsTests : GameTest
 		return found;
 	}
 
-	/// <summary>Takes copies of a kind from the atlas to the spot, as the spawner does, and puts the others back, until the given one is out again.</summary>
-	static void Respawn(int kind, GameObject wanted, Vector3 spot)
+	/// <summary>Waits until the hit object is put away, then takes copies of its kind from the atlas to where it was hit, as the spawner does, putting the others back until it is out again, and shoots it there.</summary>
+	void ShootAgainFromThePool(int kind, GameObject hit)
 	{
+		var spot = hit.transform.position;
+		Run("frames 10");
 		var atlas = Camera.main.GetComponent<CharacterAtlasScript>();
 		GameObject next;
-		while ((next = atlas.GetCharacter(kind, spot, Quaternion.identity)) != wanted) next.SetActiveRecursively(false);
+		while ((next = atlas.GetCharacter(kind, spot, Quaternion.identity)) != hit) next.SetActiveRecursively(false);
+		ShootAt(spot);
 	}
 
 	[Fact]
@@ -163,10 +166,7 @@ public class SpellsTests : GameTest
 		Assert.Contains("Sound: Audio/SFX/Misc/kitten", m_output);
 		Assert.Equal(50 - 200, PlayerStatsScript.SCORE);
 		Assert.Equal(0, PlayerStatsScript.COMBO);
-		var spot = kitten.transform.position;
-		Run("frames 10");
-		Respawn(Constants.KITTEN, kitten, spot);
-		ShootAt(spot);
+		ShootAgainFromThePool(Constants.KITTEN, kitten);
 		Assert.Equal(50 - 400, PlayerStatsScript.SCORE);
 
 		var golden = ShootUntil("Golden0");
@@ -174,10 +174,7 @@ public class SpellsTests : GameTest
 		Assert.Contains("Sound: Audio/SFX/Misc/power_pick", m_output);
 		Assert.Equal(50 - 400 + 50 + 100, PlayerStatsScript.SCORE);
 		Assert.True(GameCoreScript.GetInstance().isPowerUp);
-		spot = golden.transform.position;
-		Run("frames 10");
-		Respawn(Constants.GOLDEN, golden, spot);
-		ShootAt(spot);
+		ShootAgainFromThePool(Constants.GOLDEN, golden);
 		Assert.Equal(50 - 400 + 50 + 100 + 100, PlayerStatsScript.SCORE);
 		int type = PlayerStatsScript.POWER_TYPE, shots = PlayerStatsScript.TMP_POWERQTY;
 		Assert.InRange(type, 5, 9);
