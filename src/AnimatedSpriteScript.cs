@@ -27,9 +27,7 @@ public class AnimatedSpriteScript : MonoBehaviour
         // totalCells and colCount must be nonzero or these divisions throw.
         index = index % totalCells;
 
-        float size = 1f / colCount;
-
-        Vector2 v2 = new Vector2(size, 1f / rowCount);
+        Vector2 v2 = new Vector2(1f / colCount, 1f / rowCount);
 
 
         int u = index % colCount;

@@ -40,11 +40,11 @@ public class BonusTimerScript : MonoBehaviour{
 	
 	void OnGUI () {
 
-        if (m_coreScript.waveType == (int)Constants.BONUS)
+        if (m_coreScript.waveType == Constants.BONUS)
         {
             // Pausing stops the stopwatch so paused time is not counted; the flag lets play resume
             // it exactly once.
-            if (m_coreScript.state == (int)Constants.STATE_PAUSED)
+            if (m_coreScript.state == Constants.STATE_PAUSED)
             {
                 m_isPause = true;
                 m_stopWatch.Stop();
@@ -96,7 +96,7 @@ public class BonusTimerScript : MonoBehaviour{
     /// </summary>
     public void RestartBonus()
     {
-        m_coreScript.waveType = (int)Constants.NORMAL;
+        m_coreScript.waveType = Constants.NORMAL;
         m_elapsedTime = "00:00.00";
         m_countDownSeconds = 0;
         m_seconds = 0;

@@ -136,85 +136,85 @@ public class CharacterAtlasScript : MonoBehaviour
     {
         switch (p_type)
         {
-            case (int)Constants.CLASSIC:
+            case Constants.CLASSIC:
                 m_obj = m_classic[GetNextClassic()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Constants.FLAMING:
+            case Constants.FLAMING:
                 m_obj = m_flaming[GetNextFlaming()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Constants.COLDCUT:
+            case Constants.COLDCUT:
                 m_obj = m_coldcut[GetNextColdcut()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Constants.ZAPPY:
+            case Constants.ZAPPY:
                 m_obj = m_zappy[GetNextZappy()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Constants.HARD:
+            case Constants.HARD:
                 m_obj = m_hard[GetNextHard()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Constants.ZOMBIE:
+            case Constants.ZOMBIE:
                 m_obj = m_zombie[GetNextZombie()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Constants.MUMMY:
+            case Constants.MUMMY:
                 m_obj = m_mummy[GetNextMummy()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Constants.BOXER:
+            case Constants.BOXER:
                 m_obj = m_boxer[GetNextBoxer()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Constants.MAD:
+            case Constants.MAD:
                 m_obj = m_mad[GetNextMad()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Constants.PSYCHO:
+            case Constants.PSYCHO:
                 m_obj = m_psycho[GetNextPyscho()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Constants.BOSS_RC:
+            case Constants.BOSS_RC:
                 m_obj = m_giantRc[GetNextGiantRc()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Constants.BOSS_FEARLESS:
+            case Constants.BOSS_FEARLESS:
                 m_obj = m_fearlessRc[GetNextFearlessRc()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Constants.GOLDEN:
+            case Constants.GOLDEN:
                 m_obj = m_golden[GetNextGolden()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
                 m_obj.SetActiveRecursively(true);
                 break;
-            case (int)Constants.KITTEN:
+            case Constants.KITTEN:
                 m_obj = m_kitten[GetNextKitten()];
                 m_obj.transform.position = p_positon;
                 m_obj.transform.rotation = p_rotation;
@@ -222,9 +222,9 @@ public class CharacterAtlasScript : MonoBehaviour
                 break;
         }
 
-        // Kinds ordered before GOLDEN in the Character enum get enemy stats set for their kind;
+        // Kinds ordered before GOLDEN in the Constants enemy ids get enemy stats set for their kind;
         // GOLDEN, KITTEN and any later kinds keep their prefab settings.
-        if (p_type < (int)Constants.GOLDEN)
+        if (p_type < Constants.GOLDEN)
         {
             // The instance must have an EnemyScript component for the stats call to work.
             m_enemyStatsScript = m_obj.GetComponent(typeof(EnemyScript)) as EnemyScript;

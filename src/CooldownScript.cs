@@ -90,7 +90,7 @@ public class CooldownScript : MonoBehaviour
 				// power-up is on.
 				if(!GameCoreScript.GetInstance().isPowerUp && equipCheck <= 0 && 
 					(PlayerStatsScript.POWER_TYPE > 0 && PlayerStatsScript.POWER_TYPE <= 4 || 
-					PlayerStatsScript.POWER_TYPE > (int)Constants.ODIN_TYPE))
+					PlayerStatsScript.POWER_TYPE > Constants.ODIN_TYPE))
 				{
 					// The counter makes the reset to bullet type 0 happen once per activation;
 					// SetEnable clears it again.
@@ -110,7 +110,7 @@ public class CooldownScript : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		if( GameCoreScript.GetInstance().waveState != 1 && 
-			GameCoreScript.GetInstance().state!= (int) Constants.STATE_GAMEOVER )
+			GameCoreScript.GetInstance().state!= Constants.STATE_GAMEOVER )
 		{
 			if( m_frontText == null || m_greyScaleText == null)
 				return;

@@ -19,8 +19,7 @@ public class EnemyAnimationScript : MonoBehaviour {
 													typeof(Animation)) as Animation;
 		
 		m_anim.wrapMode = WrapMode.Default;
-		float f = Random.Range(0.7f, 1.0f);
-		m_anim["Walk"].speed = f;
+		m_anim["Walk"].speed = Random.Range(0.7f, 1.0f);
 	}
 	
 	private void OnEnable() {

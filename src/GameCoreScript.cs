@@ -273,9 +273,7 @@ public class GameCoreScript
 		//Spend All points after the total points retrieved successful
 		//Send Point to the server
 		if (m_tapPoints > 0) {
-						int sum = 0;
-						sum = m_totalCoins + m_tapPoints;
-						m_totalCoins = sum;
+						m_totalCoins += m_tapPoints;
 						SaveCurrentCoins ();
 						PlayerPrefs.Save ();
 						TapjoyAndroid.spendTapPoints (m_tapPoints);

@@ -347,17 +347,13 @@ public class GuiShopScript : MonoBehaviour
 
 		// Each style pairs a normal and a hit texture from the same index of the two shop button
 		// arrays.
-		int _size2 = m_moreCoinsBtnStyle.Length;
-		
-		for (int j = 0; j < _size2; j++) {
+		for (int j = 0; j < m_moreCoinsBtnStyle.Length; j++) {
 			m_moreCoinsBtnStyle [j] = UIConstants.NewButtonStyle (new Texture2D[]{UIConstants.BTNS_SHOP_NORMAL [j], UIConstants.BTNS_SHOP_HIT [j]});
 		}
 
 		m_backBtnStyle = UIHelper.NewButtonStyle (UIConstants.BTN_BACK);
 
-		int _size3 = m_itemsbtnStyle.Length;
-		
-		for (int j = 0; j < _size3; j++) {
+		for (int j = 0; j < m_itemsbtnStyle.Length; j++) {
 			// Item buttons get no hit texture, so they look the same when pressed.
 			m_itemsbtnStyle [j] = UIConstants.NewButtonStyle (new Texture2D[]{UIConstants.SHOP_ITEMS [j], null});
 		}

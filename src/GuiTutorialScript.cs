@@ -102,9 +102,7 @@ public class GuiTutorialScript : MonoBehaviour
 	private void SetButtonStyle ()
 	{
 
-		int _size1 = m_btnStyle.Length;
-		
-		for (int j = 0; j < _size1; j++) {
+		for (int j = 0; j < m_btnStyle.Length; j++) {
 			m_btnStyle [j] = UIHelper.NewButtonStyle (new Texture2D[]{UIConstants.BTN_ARROW [j], null});
 			// Assigned on every pass of the loop; the result is the same each time.
 			m_yesBtnStyle= UIHelper.NewButtonStyle(UIConstants.BTN_YES);

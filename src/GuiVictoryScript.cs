@@ -152,9 +152,7 @@ public class GuiVictoryScript : MonoBehaviour
 
 	private void SetMenuButtonStyleValues ()
 	{
-		int _size2 = m_btnStyle.Length;
-		
-		for (int j = 0; j < _size2; j++) {
+		for (int j = 0; j < m_btnStyle.Length; j++) {
 			m_btnStyle [j] = UIConstants.NewButtonStyle (new Texture2D[]{UIConstants.BTNS_VICTORY_NORMAL [j], UIConstants.BTNS_VICTORY_HIT [j]});
 		}
 		m_facebookBtnStyle = UIConstants.NewButtonStyle (UIConstants.BTN_FACEBOOK);

@@ -204,7 +204,7 @@ public class InGameSpellsScript : CooldownScript
 		
 		// GUI rects measure y down from the top, but mousePosition measures it up from the bottom,
 		// so the hit bands are flipped with Screen.height.
-		if( GameCoreScript.GetInstance().state == (int)Constants.STATE_RUNNING && Input.GetMouseButtonDown(0) )
+		if( GameCoreScript.GetInstance().state == Constants.STATE_RUNNING && Input.GetMouseButtonDown(0) )
 		{
 				switch( m_index )
 				{

@@ -48,7 +48,7 @@ public class Metrics
             // area ratio; for example 960x640 against 480x320 gives 2, that is 320 dpi.
             if (Screen.dpi == 0)
             {
-                Density = Mathf.Sqrt((float) (Screen.width * Screen.height) / (BaseWidth * BaseHeight));
+                Density = Mathf.Sqrt(Screen.width * Screen.height / (BaseWidth * BaseHeight));
                 DensityDPI = (int)(Density * BASE_DPI);
             }
             else

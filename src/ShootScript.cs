@@ -65,7 +65,7 @@ public class ShootScript : MonoBehaviour {
 			m_materialRhandHolder.renderer.material = Constants.SLINGSHOT_ULTIMATE;
 		}
 		
-		m_slingshotAnim = (Animation)m_slingshot.transform.animation;
+		m_slingshotAnim = m_slingshot.transform.animation;
 		m_slingshotAnim.wrapMode = WrapMode.Default;
 		m_slingshotAnim.CrossFade("Idle");
 		
@@ -75,7 +75,7 @@ public class ShootScript : MonoBehaviour {
 		m_force = 70f;
 
 		// The game starts with NORMAL equipped, matching the atlas stone chosen above.
-		m_coreScript.EquipBulletType((int)Constants.NORMAL_TYPE);
+		m_coreScript.EquipBulletType(Constants.NORMAL_TYPE);
 		
 		yield return StartCoroutine(CoStart());
 	}
@@ -128,14 +128,14 @@ public class ShootScript : MonoBehaviour {
 					
 					PowerCondition();
 					
-					if( PlayerStatsScript.POWER_TYPE == (int)Constants.BURST_TYPE ){
+					if( PlayerStatsScript.POWER_TYPE == Constants.BURST_TYPE ){
 							m_sfxScript.PlaySfxSlingshotBurst();
 		
 					}else{
 							m_sfxScript.PlaySfxSlingshotNormal();
 					}
 					
-					if( PlayerStatsScript.POWER_TYPE == (int)Constants.SCATTER_TYPE ){
+					if( PlayerStatsScript.POWER_TYPE == Constants.SCATTER_TYPE ){
 						ScatterShot();
 					}else{
 						
@@ -212,14 +212,14 @@ public class ShootScript : MonoBehaviour {
 					// call.
 					PowerCondition();
 					
-					if( PlayerStatsScript.POWER_TYPE == (int)Constants.BURST_TYPE ){
+					if( PlayerStatsScript.POWER_TYPE == Constants.BURST_TYPE ){
 							m_sfxScript.PlaySfxSlingshotBurst();
 		
 					}else{
 							m_sfxScript.PlaySfxSlingshotNormal();
 					}
 					
-					if( PlayerStatsScript.POWER_TYPE == (int)Constants.SCATTER_TYPE ){
+					if( PlayerStatsScript.POWER_TYPE == Constants.SCATTER_TYPE ){
 						ScatterShot();
 					}else{
 						
@@ -275,39 +275,39 @@ public class ShootScript : MonoBehaviour {
 	void SetPowers(){
 		
 		switch(PlayerStatsScript.POWER_TYPE){
-			case (int)Constants.NORMAL_TYPE:
+			case Constants.NORMAL_TYPE:
 				m_bulletType = m_bulletAtlas.normal;
 				break;
-			case (int)Constants.FREEZE_TYPE:
+			case Constants.FREEZE_TYPE:
 				m_bulletType = m_bulletAtlas.freeze;
 				break;
-			case (int)Constants.FIRE_TYPE:
+			case Constants.FIRE_TYPE:
 				m_bulletType = m_bulletAtlas.fire;
 				break;
-			case (int)Constants.LIGHTNING_TYPE:
+			case Constants.LIGHTNING_TYPE:
 				m_bulletType = m_bulletAtlas.lightning;
 				break;		
-			case (int)Constants.GROUND_TYPE:
+			case Constants.GROUND_TYPE:
 				m_bulletType = m_bulletAtlas.ground;
 				break;
-			case (int)Constants.SLIMY_TYPE:
+			case Constants.SLIMY_TYPE:
 				m_bulletType = m_bulletAtlas.slimy;
 				break;
-			case (int)Constants.POISON_TYPE:
+			case Constants.POISON_TYPE:
 				m_bulletType = m_bulletAtlas.poison;
 				break;				
-			case (int)Constants.BURST_TYPE:
+			case Constants.BURST_TYPE:
 				m_bulletType = m_bulletAtlas.burst;
 				break;				
-			case (int)Constants.SCATTER_TYPE:
+			case Constants.SCATTER_TYPE:
 				m_bulletType = m_bulletAtlas.scatter;
 				m_bulletType1 = m_bulletAtlas.scatter;
 				m_bulletType2 = m_bulletAtlas.scatter;
 				break;
-			case (int)Constants.ODIN_TYPE:
+			case Constants.ODIN_TYPE:
 				m_bulletType = m_bulletAtlas.odin;
 				break;						
-			case (int)Constants.ULTIMATE_TYPE:
+			case Constants.ULTIMATE_TYPE:
 				m_bulletType = m_bulletAtlas.ultimate;
 				break;	
 		}
@@ -331,35 +331,35 @@ public class ShootScript : MonoBehaviour {
 	/// </summary>
 	void UseBullet(){
 		switch(PlayerStatsScript.POWER_TYPE){
-			case (int)Constants.SLIMY_TYPE:
+			case Constants.SLIMY_TYPE:
 				if( m_coreScript.qtySlimyStone > 0 )
 					m_coreScript.qtySlimyStone--;
 				else
-					m_coreScript.EquipBulletType((int)Constants.NORMAL_TYPE);	
+					m_coreScript.EquipBulletType(Constants.NORMAL_TYPE);	
 				break;
-			case (int)Constants.POISON_TYPE:
+			case Constants.POISON_TYPE:
 				if( m_coreScript.qtyPoisonStone > 0 )
 					m_coreScript.qtyPoisonStone--;
 				else
-					m_coreScript.EquipBulletType((int)Constants.NORMAL_TYPE);	
+					m_coreScript.EquipBulletType(Constants.NORMAL_TYPE);	
 				break;				
-			case (int)Constants.BURST_TYPE:
+			case Constants.BURST_TYPE:
 				if( m_coreScript.qtyBurstShot > 0 )
 					m_coreScript.qtyBurstShot--;
 				else
-					m_coreScript.EquipBulletType((int)Constants.NORMAL_TYPE);	
+					m_coreScript.EquipBulletType(Constants.NORMAL_TYPE);	
 				break;				
-			case (int)Constants.SCATTER_TYPE:
+			case Constants.SCATTER_TYPE:
 				if( m_coreScript.qtyScatterShot > 0 )
 					m_coreScript.qtyScatterShot--;
 				else
-					m_coreScript.EquipBulletType((int)Constants.NORMAL_TYPE);	
+					m_coreScript.EquipBulletType(Constants.NORMAL_TYPE);	
 				break;
-			case (int)Constants.ODIN_TYPE:
+			case Constants.ODIN_TYPE:
 				if( m_coreScript.qtyOdinStone > 0 )
 					m_coreScript.qtyOdinStone--;
 				else
-					m_coreScript.EquipBulletType((int)Constants.NORMAL_TYPE);	
+					m_coreScript.EquipBulletType(Constants.NORMAL_TYPE);	
 				break;	
 		}
 	}

@@ -230,7 +230,7 @@ public class SpawnScript : MonoBehaviour
         NewGame();
 
 		// Fast-forwards the stage wave to the current unlocked wave.
-		if(m_coreScript.gameControl == (int)Constants.CONTINUE_GAME)
+		if(m_coreScript.gameControl == Constants.CONTINUE_GAME)
 			InitLastStage();
 	}
 
@@ -242,13 +242,13 @@ public class SpawnScript : MonoBehaviour
 	{
 		// Initiate the chapter waves before the game starts or switch 
 		// to next wave.
-		if(m_coreScript.waveState == (int)Constants.START_WAVE)
+		if(m_coreScript.waveState == Constants.START_WAVE)
 			InitWaves();
 
 		// Ends the bonus wave once the timer runs out, unless the wave
 		// has already ended.
 		if(m_bonusTimer.isTimesUp 
-            && m_coreScript.waveState != (int)Constants.END_WAVE)
+            && m_coreScript.waveState != Constants.END_WAVE)
 		{
 			EndWave();
 
@@ -260,8 +260,8 @@ public class SpawnScript : MonoBehaviour
 	// Starts the new game and resets all game values.
 	void NewGame()
 	{
-		m_coreScript.waveState = (int)Constants.START_WAVE;
-		m_coreScript.waveType = (int)Constants.NORMAL;
+		m_coreScript.waveState = Constants.START_WAVE;
+		m_coreScript.waveType = Constants.NORMAL;
 		m_coreScript.totalEnemy = 0;
 		m_coreScript.fenceState = 0; // closed fence on default
 		m_coreScript.isNewEnemy = 0; // on default always 0
@@ -391,7 +391,7 @@ public class SpawnScript : MonoBehaviour
 		// methods perform.
 		switch(m_coreScript.chapter)
 		{
-			case (int)Constants.CHAPTER1:  
+			case Constants.CHAPTER1:  
 
 				// Night applies from wave 6 on; wave 5 turns it on itself when it starts.
 				if(m_coreScript.waveCount >= 6)
@@ -399,7 +399,7 @@ public class SpawnScript : MonoBehaviour
 
             break;
                 
-			case (int)Constants.CHAPTER2: 
+			case Constants.CHAPTER2: 
 
 				m_highway.SetActiveRecursively(false);
 				m_highway.transform.position = m_initHidePos1;
@@ -411,7 +411,7 @@ public class SpawnScript : MonoBehaviour
 
             break;
 
-			case (int)Constants.CHAPTER3:  
+			case Constants.CHAPTER3:  
 
 				m_highway.SetActiveRecursively(false);
 				m_highway.transform.position = m_initHidePos1;
@@ -423,7 +423,7 @@ public class SpawnScript : MonoBehaviour
 
 			break;
 
-			case (int)Constants.CHAPTER4:  
+			case Constants.CHAPTER4:  
 
 				m_highway.SetActiveRecursively(false);
 				m_highway.transform.position = m_initHidePos1;
@@ -2677,37 +2677,37 @@ public class SpawnScript : MonoBehaviour
 		// Each call here advances one mini wave of the current chapter, and only when the previous
 		// enemies are gone (totalEnemy <= 0). A chapter wave therefore takes four calls: mini
 		// waves 1 to 3 spawn, and the 4th ends the wave.
-		if(m_coreScript.waveType == (int)Constants.NORMAL 
+		if(m_coreScript.waveType == Constants.NORMAL 
            && m_coreScript.totalEnemy <= 0)
 	    {
 	        switch(m_coreScript.chapter) 
 		    {
-			    case (int)Constants.CHAPTER1:  
+			    case Constants.CHAPTER1:  
 
 				FirstChapter();
 				    
 				break;
 				    
-			    case (int)Constants.CHAPTER2:  
+			    case Constants.CHAPTER2:  
 
 				SecondChapter();
 				    
 				break;
 				
-			    case (int)Constants.CHAPTER3:  
+			    case Constants.CHAPTER3:  
 				
 				ThirdChapter();
 				    
 				break;
 				
-			    case (int)Constants.CHAPTER4:  
+			    case Constants.CHAPTER4:  
 				
 				FourthChapter();
 				    
 				break;
 	       }
 	    }
-	    else if(m_coreScript.waveType == (int)Constants.BONUS 
+	    else if(m_coreScript.waveType == Constants.BONUS 
                 && m_coreScript.totalEnemy <= 0)
 	    {
 	        // A bonus wave is always 12 classic enemies. It lasts until the bonus timer runs out
@@ -2721,7 +2721,7 @@ public class SpawnScript : MonoBehaviour
 		// This runs on every call, including frames where nothing spawned. When the game is
 		// cleared and the settings were not opened from in game, the music is turned off;
 		// otherwise the chapter music is requested.
-		if(m_coreScript.state == (int)Constants.STATE_VICTORY)
+		if(m_coreScript.state == Constants.STATE_VICTORY)
 		{
 			if(m_settings != null && !m_settings.fromInGame)
 				m_BGMScript.MusicOff();
@@ -2736,7 +2736,7 @@ public class SpawnScript : MonoBehaviour
 		// EndWave is the single reset point for a wave. It marks the wave ENDED, clears the atlas,
 		// saves results, and zeroes both totalEnemy and m_miniWaveCount, so the next wave starts
 		// again at mini wave 1.
-		m_coreScript.waveState = (int)Constants.END_WAVE;
+		m_coreScript.waveState = Constants.END_WAVE;
 		atlasScript.ResetAtlas();
 		m_coreScript.SaveGameResults();
 		m_coreScript.totalEnemy = 0;
@@ -2807,7 +2807,7 @@ public class SpawnScript : MonoBehaviour
         m_bonusTimer.enabled = true;
 
 		// Sets the wave type to bonus mode.
-        m_coreScript.waveType = (int)Constants.BONUS;
+        m_coreScript.waveType = Constants.BONUS;
     }
 
 	// Spawns the obstacle powerup.

@@ -315,7 +315,7 @@ public class UIConstants {
 	/// LocalizedResource must already be usable before the first access to any non-const member of
 	/// this class.
 	/// </summary>
-	public static string TITLE = ""+LocalizedResource.GetString((int)StrID.TITLE);
+	public static string TITLE = ""+LocalizedResource.GetString(StrID.TITLE);
 	
 	/// <summary>
 	/// Loads the common popup and the OK, cancel and yes buttons before the menu art, because the
@@ -394,51 +394,51 @@ public class UIConstants {
 	///////////////////////////////////////////////////////////////////////////////////
 	// HUD
 	///////////////////////////////////////////////////////////////////////////////////
-	public static string BEST_COMBO = ""+LocalizedResource.GetString((int)StrID.BEST_COMBO);
-	public static string BEST_SCORE = ""+LocalizedResource.GetString((int)StrID.BEST_SCORE);
-	public static string NEW_GAME = ""+LocalizedResource.GetString((int)StrID.NEW_GAME);
-	public static string CONTINUE = ""+LocalizedResource.GetString((int)StrID.CONTINUE);
-	public static string EXIT_CONFIRMATION = ""+LocalizedResource.GetString((int)StrID.EXIT_CONFIRMATION);
+	public static string BEST_COMBO = ""+LocalizedResource.GetString(StrID.BEST_COMBO);
+	public static string BEST_SCORE = ""+LocalizedResource.GetString(StrID.BEST_SCORE);
+	public static string NEW_GAME = ""+LocalizedResource.GetString(StrID.NEW_GAME);
+	public static string CONTINUE = ""+LocalizedResource.GetString(StrID.CONTINUE);
+	public static string EXIT_CONFIRMATION = ""+LocalizedResource.GetString(StrID.EXIT_CONFIRMATION);
 	public static Texture2D SCORES_BG;
 	public static Texture2D PAUSE_BG;
 	
 	public static Texture2D BG_ENEMY_PREVIEW;
 	public static Texture2D IC_CHECK;
 	public static Texture2D IC_INFINITE;
-	public static string NO_ADS_TXT = ""+LocalizedResource.GetString((int)StrID.NO_ADS);
-	public static string FULL_GAME_TXT = ""+LocalizedResource.GetString((int)StrID.FULLGAME_VERSION);
-	public static string ULTIMATE_WEAPON_TXT = ""+LocalizedResource.GetString((int)StrID.ULTIMATE_WEAPON);
-	 public static string SECRET_BOSS = ""+LocalizedResource.GetString((int)StrID.SECRET_BOSS);
-	public static string EQUIP_SLING_SHOT = ""+LocalizedResource.GetString((int)StrID.EQUIP_SLINGSHOT);
-	public static string EQUIP_TXT = ""+LocalizedResource.GetString((int)StrID.EQUIP);
-	public static string CANCEL_TXT = ""+LocalizedResource.GetString((int)StrID.CANCEL);
-	public static string YES_TXT = ""+LocalizedResource.GetString((int)StrID.YES);
-	public static string NO_TXT = ""+LocalizedResource.GetString((int)StrID.NO);
-	public static string NOT_NOW_TXT = ""+LocalizedResource.GetString((int)StrID.NOT_NOW);
-	public static string OPTIONS_TXT = ""+LocalizedResource.GetString((int)StrID.OPTIONS);
-	public static string FEEDBACK_TXT = ""+LocalizedResource.GetString((int)StrID.FEEDBACK);
-	public static string FEEDBACK_MSG = ""+LocalizedResource.GetString((int)StrID.FEEDBACK_MSG);
-	public static string CLOSE_TXT = ""+LocalizedResource.GetString((int)StrID.CLOSE);
-	public static string BUY_REPAIR_TOOL = ""+LocalizedResource.GetString((int)StrID.BUY_REPAIR_TOOL);
-	public static string BUY_SLIMY_STONE = ""+LocalizedResource.GetString((int)StrID.BUY_SLIMY_STONE);
-	public static string BUY_POISON_STONE = ""+LocalizedResource.GetString((int)StrID.BUY_POISON_STONE);
-	public static string BUY_BURST_STONE = ""+LocalizedResource.GetString((int)StrID.BUY_BURST_STONE);
-	public static string BUY_SCATTER_STONE = ""+LocalizedResource.GetString((int)StrID.BUY_SCATTER_STONE);
-	public static string BUY_ODIN_STONE = ""+LocalizedResource.GetString((int)StrID.BUY_ODIN_STONE);
-	public static string UPGRADE_BULLET_SLOT = ""+LocalizedResource.GetString((int)StrID.UPGRADE_BULLET_SLOT);
-	public static string UPGRADE_FENCE = ""+LocalizedResource.GetString((int)StrID.UPGRADE_FENCE);
-	public static string COMBO = ""+LocalizedResource.GetString((int)StrID.COMBO);
-	public static string SCORE = ""+LocalizedResource.GetString((int)StrID.SCORE);
-	public static string CHAPTER = ""+LocalizedResource.GetString((int)StrID.CHAPTER);
-	public static string LEVEL = ""+LocalizedResource.GetString((int)StrID.LEVEL);
-	public static string COINS = ""+LocalizedResource.GetString((int)StrID.COINS);
-	public static string MAINMENU_CONFIRMATION = ""+LocalizedResource.GetString((int)StrID.MAINMENU_CONFIRMATION);
-	public static string SEND_TXT = ""+LocalizedResource.GetString((int)StrID.SEND);
-	public static string OVERWRITE_GAME = ""+LocalizedResource.GetString((int)StrID.OVERWRITE_GAME);
-	public static string VICTORY_TXT = ""+LocalizedResource.GetString((int)StrID.VICTORY);
-	public static string FREE_APP = ""+LocalizedResource.GetString((int)StrID.FREE_APP);
-	public static string RATE_APP = ""+LocalizedResource.GetString((int)StrID.RATE_APP);
-	public static string LOADING_TXT = ""+LocalizedResource.GetString((int)StrID.LOADING);
+	public static string NO_ADS_TXT = ""+LocalizedResource.GetString(StrID.NO_ADS);
+	public static string FULL_GAME_TXT = ""+LocalizedResource.GetString(StrID.FULLGAME_VERSION);
+	public static string ULTIMATE_WEAPON_TXT = ""+LocalizedResource.GetString(StrID.ULTIMATE_WEAPON);
+	 public static string SECRET_BOSS = ""+LocalizedResource.GetString(StrID.SECRET_BOSS);
+	public static string EQUIP_SLING_SHOT = ""+LocalizedResource.GetString(StrID.EQUIP_SLINGSHOT);
+	public static string EQUIP_TXT = ""+LocalizedResource.GetString(StrID.EQUIP);
+	public static string CANCEL_TXT = ""+LocalizedResource.GetString(StrID.CANCEL);
+	public static string YES_TXT = ""+LocalizedResource.GetString(StrID.YES);
+	public static string NO_TXT = ""+LocalizedResource.GetString(StrID.NO);
+	public static string NOT_NOW_TXT = ""+LocalizedResource.GetString(StrID.NOT_NOW);
+	public static string OPTIONS_TXT = ""+LocalizedResource.GetString(StrID.OPTIONS);
+	public static string FEEDBACK_TXT = ""+LocalizedResource.GetString(StrID.FEEDBACK);
+	public static string FEEDBACK_MSG = ""+LocalizedResource.GetString(StrID.FEEDBACK_MSG);
+	public static string CLOSE_TXT = ""+LocalizedResource.GetString(StrID.CLOSE);
+	public static string BUY_REPAIR_TOOL = ""+LocalizedResource.GetString(StrID.BUY_REPAIR_TOOL);
+	public static string BUY_SLIMY_STONE = ""+LocalizedResource.GetString(StrID.BUY_SLIMY_STONE);
+	public static string BUY_POISON_STONE = ""+LocalizedResource.GetString(StrID.BUY_POISON_STONE);
+	public static string BUY_BURST_STONE = ""+LocalizedResource.GetString(StrID.BUY_BURST_STONE);
+	public static string BUY_SCATTER_STONE = ""+LocalizedResource.GetString(StrID.BUY_SCATTER_STONE);
+	public static string BUY_ODIN_STONE = ""+LocalizedResource.GetString(StrID.BUY_ODIN_STONE);
+	public static string UPGRADE_BULLET_SLOT = ""+LocalizedResource.GetString(StrID.UPGRADE_BULLET_SLOT);
+	public static string UPGRADE_FENCE = ""+LocalizedResource.GetString(StrID.UPGRADE_FENCE);
+	public static string COMBO = ""+LocalizedResource.GetString(StrID.COMBO);
+	public static string SCORE = ""+LocalizedResource.GetString(StrID.SCORE);
+	public static string CHAPTER = ""+LocalizedResource.GetString(StrID.CHAPTER);
+	public static string LEVEL = ""+LocalizedResource.GetString(StrID.LEVEL);
+	public static string COINS = ""+LocalizedResource.GetString(StrID.COINS);
+	public static string MAINMENU_CONFIRMATION = ""+LocalizedResource.GetString(StrID.MAINMENU_CONFIRMATION);
+	public static string SEND_TXT = ""+LocalizedResource.GetString(StrID.SEND);
+	public static string OVERWRITE_GAME = ""+LocalizedResource.GetString(StrID.OVERWRITE_GAME);
+	public static string VICTORY_TXT = ""+LocalizedResource.GetString(StrID.VICTORY);
+	public static string FREE_APP = ""+LocalizedResource.GetString(StrID.FREE_APP);
+	public static string RATE_APP = ""+LocalizedResource.GetString(StrID.RATE_APP);
+	public static string LOADING_TXT = ""+LocalizedResource.GetString(StrID.LOADING);
 
 	public static Texture2D[] BTN_REPAIR;
 	public static Texture2D[] BTNS_HUD_NORMAL;
@@ -509,7 +509,7 @@ public class UIConstants {
 					Resources.Load(MISC_TEXTUREPATH + "1") as Texture2D,
 					Resources.Load(MISC_TEXTUREPATH + "2") as Texture2D,
 					Resources.Load(MISC_TEXTUREPATH + "3") as Texture2D,
-					null as Texture2D
+					null
 				};
 		
 		// Index 0 is the lock image and index 1 is null, so the second state draws no overlay.
