@@ -27,20 +27,20 @@ public class AnimatedSpriteScript : MonoBehaviour
         // totalCells and colCount must be nonzero or these divisions throw.
         index = index % totalCells;
 
-        Vector2 v2 = new Vector2(1f / colCount, 1f / rowCount);
+        Vector2 cellSize = new Vector2(1f / colCount, 1f / rowCount);
 
 
         int u = index % colCount;
         int v = index / colCount;
 
-        float offsetX = (u + colNumber) * v2.x;
+        float offsetX = (u + colNumber) * cellSize.x;
         // UV origin is bottom-left, so rows are counted down from the top: row 0 gets offset 1 -
         // 0.25 = 0.75.
-        float offsetY = 1.0f - v2.y - (v + rowNumber) * v2.y;
+        float offsetY = 1.0f - cellSize.y - (v + rowNumber) * cellSize.y;
 
         Vector2 offset = new Vector2(offsetX, offsetY);
 
         renderer.material.SetTextureOffset("_MainTex", offset);
-        renderer.material.SetTextureScale("_MainTex", v2);
+        renderer.material.SetTextureScale("_MainTex", cellSize);
     }
 }

@@ -21,7 +21,7 @@ public class BonusTimerScript : MonoBehaviour{
     private float m_normRatioY;
     private float m_bufferY;
 
-    private GUIStyle m_robinFilled36Style;
+    private GUIStyle m_robinFilled30Style;
     void Awake(){
         m_coreScript = GameCoreScript.GetInstance();
         m_normRatioX = Screen.width/480.0F;
@@ -77,7 +77,7 @@ public class BonusTimerScript : MonoBehaviour{
                 m_elapsedTime = "00:00.00";
             }
 
-            GUI.Label(m_timerRect, m_elapsedTime, m_robinFilled36Style);
+            GUI.Label(m_timerRect, m_elapsedTime, m_robinFilled30Style);
         }
 	}
 
@@ -109,7 +109,7 @@ public class BonusTimerScript : MonoBehaviour{
     private void SetTextStyle()
     {
 
-        m_robinFilled36Style = UIHelper.NewTextStyle(Color.yellow, UIHelper.MIDLEFT, "ROBINFILLED30_Hi", "ROBINFILLED30_Lo");
+        m_robinFilled30Style = UIHelper.NewTextStyle(Color.yellow, UIHelper.MIDLEFT, "ROBINFILLED30_Hi", "ROBINFILLED30_Lo");
     }
 
     public bool isTimesUp

@@ -7,8 +7,8 @@ public class FireButtonScript : InGameSpellsScript
 {
 	protected override void Start()
 	{
-		m_frontFireTexture = Resources.Load("Textures/Button/inventory_fireStone") as Texture2D;
-		m_greyScaleFireTexture = Resources.Load("Textures/Button/fire_stone_cooldown") as Texture2D;
+		m_frontTexture = Resources.Load("Textures/Button/inventory_fireStone") as Texture2D;
+		m_greyScaleTexture = Resources.Load("Textures/Button/fire_stone_cooldown") as Texture2D;
 		// Set before base.Start runs, so the rate is ready before the layout is worked out.
 		SetDuration(0.04f);
 		base.Start();

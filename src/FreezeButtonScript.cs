@@ -7,8 +7,8 @@ public class FreezeButtonScript : InGameSpellsScript
 {	
 	protected override void Start()
 	{
-		m_frontFireTexture = Resources.Load("Textures/Button/inventory_freezeStone") as Texture2D;
-		m_greyScaleFireTexture = Resources.Load("Textures/Button/freeze_stone_cooldown") as Texture2D;
+		m_frontTexture = Resources.Load("Textures/Button/inventory_freezeStone") as Texture2D;
+		m_greyScaleTexture = Resources.Load("Textures/Button/freeze_stone_cooldown") as Texture2D;
 		// Set before base.Start runs, the same as for the other spell buttons.
 		SetDuration(0.04f);
 		base.Start();

@@ -109,13 +109,13 @@ public class GuiHudScript : MonoBehaviour {
 		
 		// Every countdown frame shares the same origin (40,75 in buffer units, i.e. 160,300 design
 		// pixels) and differs only in size.
-		float a = 40;
-		float b = 75;		
+		float x = 40;
+		float y = 75;		
 		
-		m_rectCountDown[0] = GeneratedRect(a, b, 129, 183);
-		m_rectCountDown[1] = GeneratedRect(a, b, 141, 199);
-		m_rectCountDown[2] = GeneratedRect(a, b, 176, 193);
-		m_rectCountDown[3] = GeneratedRect(a, b, 128, 128);		
+		m_rectCountDown[0] = GeneratedRect(x, y, 129, 183);
+		m_rectCountDown[1] = GeneratedRect(x, y, 141, 199);
+		m_rectCountDown[2] = GeneratedRect(x, y, 176, 193);
+		m_rectCountDown[3] = GeneratedRect(x, y, 128, 128);		
 		
 		// Index 0 is the group rectangle in screen space; indices 1 and 2 are relative to that
 		// group, which is why they start near zero.

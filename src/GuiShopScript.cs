@@ -88,29 +88,29 @@ public class GuiShopScript : MonoBehaviour
 		m_moneyRect = GeneratedRect (65, 10, 150, 75);
 
 		// Item button size in reference pixels, 130x175 before scaling.
-		float _normRatio1 = 130;
-		float _normRatio2 = 175;
+		float itemWidth = 130;
+		float itemHeight = 175;
 
-		m_itemsRects [0] = GeneratedRect (4, 45, _normRatio1, _normRatio2);
-		m_itemsRects [1] = GeneratedRect (44, 45, _normRatio1, _normRatio2);
-		m_itemsRects [2] = GeneratedRect (84, 45, _normRatio1, _normRatio2);
-		m_itemsRects [3] = GeneratedRect (4, 95, _normRatio1, _normRatio2);
-		m_itemsRects [4] = GeneratedRect (44, 95, _normRatio1, _normRatio2);
-		m_itemsRects [5] = GeneratedRect (84, 95, _normRatio1, _normRatio2);
-		m_itemsRects [6] = GeneratedRect (4, 145, _normRatio1, _normRatio2);
-		m_itemsRects [7] = GeneratedRect (44, 145, _normRatio1, _normRatio2);
+		m_itemsRects [0] = GeneratedRect (4, 45, itemWidth, itemHeight);
+		m_itemsRects [1] = GeneratedRect (44, 45, itemWidth, itemHeight);
+		m_itemsRects [2] = GeneratedRect (84, 45, itemWidth, itemHeight);
+		m_itemsRects [3] = GeneratedRect (4, 95, itemWidth, itemHeight);
+		m_itemsRects [4] = GeneratedRect (44, 95, itemWidth, itemHeight);
+		m_itemsRects [5] = GeneratedRect (84, 95, itemWidth, itemHeight);
+		m_itemsRects [6] = GeneratedRect (4, 145, itemWidth, itemHeight);
+		m_itemsRects [7] = GeneratedRect (44, 145, itemWidth, itemHeight);
 
-		float _normRatioCoins1 = 75;
-		float _normRatioCoins2 = 33;
+		float priceLabelWidth = 75;
+		float priceLabelHeight = 33;
 
-		m_currentMoneyRects [0] = GeneratedRect (15, 75, _normRatioCoins1, _normRatioCoins2);
-		m_currentMoneyRects [1] = GeneratedRect (55, 75, _normRatioCoins1, _normRatioCoins2);
-		m_currentMoneyRects [2] = GeneratedRect (95, 75, _normRatioCoins1, _normRatioCoins2);
-		m_currentMoneyRects [3] = GeneratedRect (15, 125, _normRatioCoins1, _normRatioCoins2);
-		m_currentMoneyRects [4] = GeneratedRect (55, 125, _normRatioCoins1, _normRatioCoins2);
-		m_currentMoneyRects [5] = GeneratedRect (95, 125, _normRatioCoins1, _normRatioCoins2);
-		m_currentMoneyRects [6] = GeneratedRect (15, 175, _normRatioCoins1, _normRatioCoins2);
-		m_currentMoneyRects [7] = GeneratedRect (55, 175, _normRatioCoins1, _normRatioCoins2);
+		m_currentMoneyRects [0] = GeneratedRect (15, 75, priceLabelWidth, priceLabelHeight);
+		m_currentMoneyRects [1] = GeneratedRect (55, 75, priceLabelWidth, priceLabelHeight);
+		m_currentMoneyRects [2] = GeneratedRect (95, 75, priceLabelWidth, priceLabelHeight);
+		m_currentMoneyRects [3] = GeneratedRect (15, 125, priceLabelWidth, priceLabelHeight);
+		m_currentMoneyRects [4] = GeneratedRect (55, 125, priceLabelWidth, priceLabelHeight);
+		m_currentMoneyRects [5] = GeneratedRect (95, 125, priceLabelWidth, priceLabelHeight);
+		m_currentMoneyRects [6] = GeneratedRect (15, 175, priceLabelWidth, priceLabelHeight);
+		m_currentMoneyRects [7] = GeneratedRect (55, 175, priceLabelWidth, priceLabelHeight);
 
 		// Shop textures are loaded and main menu textures released here, before any OnGUI draws
 		// with them.

@@ -14,7 +14,7 @@ public class GuiVictoryScript : MonoBehaviour
 
 	private Rect[] m_menuRects = new Rect[3], m_resultRects = new Rect[4], m_playAgainRects = new Rect[3];
 
-	private GUIStyle m_robinFilled30Style,m_robinFilled30StyleBlack,m_robinFilled50Style, m_facebookBtnStyle;
+	private GUIStyle m_robinFilled30Style,m_robinFilled30StyleBlack,m_robinFilled70Style, m_facebookBtnStyle;
 
 	private OptionsSettings m_optionsSettings;
 	private MusicScript m_music;
@@ -105,7 +105,7 @@ public class GuiVictoryScript : MonoBehaviour
 		
 		GUI.Label (m_resultRects [0], UIConstants.COMBO + ":" + PlayerStatsScript.MAX_COMBO, m_robinFilled30Style);
 		GUI.Label (m_resultRects [1], UIConstants.SCORE + ":" + PlayerStatsScript.SCORE, m_robinFilled30Style);
-		GUI.Label (m_victoryTxtRect, UIConstants.VICTORY_TXT, m_robinFilled50Style);
+		GUI.Label (m_victoryTxtRect, UIConstants.VICTORY_TXT, m_robinFilled70Style);
 
 		// Sharing is offered only when something was scored; a zero score hides the button.
 		if (PlayerStatsScript.SCORE > 0 && GUI.Button (m_resultRects [FACEBOOK], "", m_facebookBtnStyle)) {
@@ -140,12 +140,12 @@ public class GuiVictoryScript : MonoBehaviour
 	{
 		if (UIHelper.useCustomFont) {
 			m_robinFilled30Style = UIHelper.NewTextStyle (Color.yellow, UIHelper.MIDLEFT, "ROBINFILLED30_Hi", "ROBINFILLED30_Lo");
-			m_robinFilled50Style = UIHelper.NewTextStyle (Color.yellow, UIHelper.MIDCENTER, "ROBINFILLED70_Hi", "ROBINFILLED70_Lo");
+			m_robinFilled70Style = UIHelper.NewTextStyle (Color.yellow, UIHelper.MIDCENTER, "ROBINFILLED70_Hi", "ROBINFILLED70_Lo");
 		} else {
 			// Without the custom font both styles fall back to the same 36-size font, so the title
 			// is not larger than the results.
 			m_robinFilled30Style = UIHelper.NewTextStyle (Color.yellow, UIHelper.MIDLEFT, "ARIALUNI36_Hi", "ARIALUNI36_Lo");
-			m_robinFilled50Style = UIHelper.NewTextStyle (Color.yellow, UIHelper.MIDCENTER, "ARIALUNI36_Hi", "ARIALUNI36_Lo");
+			m_robinFilled70Style = UIHelper.NewTextStyle (Color.yellow, UIHelper.MIDCENTER, "ARIALUNI36_Hi", "ARIALUNI36_Lo");
 		}
 		
 	}

@@ -9,7 +9,7 @@ public interface ILocalizedResource
 {
 	Font getFont(string p_font);
 	T LoadResource<T>(string p_path) where T : UnityEngine.Object;
-	string GetString(int p_string);
+	string GetString(int p_stringIdx);
 	string encode(string p_string);
 }
 

@@ -15,11 +15,11 @@ public class InGameSpellsScript : CooldownScript
 	/// 640×480 that is 70.4 + 86.4 = 156.8, so wide buttons are used.
 	/// </summary>
 	private bool m_hiRes{ get; set; }			// Check display resolution
-	protected Texture2D m_frontFireTexture;		// Front Texture
-	protected Texture2D m_greyScaleFireTexture;	// Cooldown Texture
+	protected Texture2D m_frontTexture;		// Front Texture
+	protected Texture2D m_greyScaleTexture;	// Cooldown Texture
 	
-	private Rect m_frontFireRect = new Rect();	// Front Rect
-	private Rect m_greyScaleFireRect = new Rect();// Cooldown Texture
+	private Rect m_frontRect = new Rect();	// Front Rect
+	private Rect m_greyScaleRect = new Rect();// Cooldown Texture
 	private int m_index;						// position of spell
 	private string m_spellType;					// spell type
 	
@@ -87,13 +87,13 @@ public class InGameSpellsScript : CooldownScript
 		switch(m_index)
 		{
 		case 1:
-			m_frontFireRect = new Rect(
+			m_frontRect = new Rect(
 						m_normRatioX * 0.1f,
 						m_normRatioY * 0.55f,
 						m_hiRes == true? m_normRatioX * 1.2f : m_normRatioX * 0.85f,
 						m_normRatioY * 0.45f
 						);
-			m_greyScaleFireRect = new Rect(
+			m_greyScaleRect = new Rect(
 						m_normRatioX * 0.1f, 
 						m_normRatioY * 0.55f,
 						m_hiRes == true? m_normRatioX * 1.2f : m_normRatioX * 0.85f,
@@ -101,13 +101,13 @@ public class InGameSpellsScript : CooldownScript
 						);
 			break;
 		case 2:
-			m_frontFireRect = new Rect(
+			m_frontRect = new Rect(
 						m_normRatioX * 0.1f,
 						m_normRatioY * 1.1f,
 						m_hiRes == true? m_normRatioX * 1.2f : m_normRatioX * 0.85f,
 						m_normRatioY * 0.45f
 						);
-			m_greyScaleFireRect = new Rect(
+			m_greyScaleRect = new Rect(
 						m_normRatioX * 0.1f, 
 						m_normRatioY * 1.1f,
 						m_hiRes == true? m_normRatioX * 1.2f : m_normRatioX * 0.85f,
@@ -115,13 +115,13 @@ public class InGameSpellsScript : CooldownScript
 						);
 			break;
 		case 3:
-			m_frontFireRect = new Rect(
+			m_frontRect = new Rect(
 						m_normRatioX * 7.5f,
 						m_normRatioY * 0.55f,
 						m_hiRes == true? m_normRatioX * 1.2f : m_normRatioX * 0.85f,
 						m_normRatioY * 0.45f
 						);
-			m_greyScaleFireRect = new Rect(
+			m_greyScaleRect = new Rect(
 						m_normRatioX * 7.5f, 
 						m_normRatioY * 0.55f,
 						m_hiRes == true? m_normRatioX * 1.2f : m_normRatioX * 0.85f,
@@ -129,13 +129,13 @@ public class InGameSpellsScript : CooldownScript
 						);
 			break;
 		case 4:
-			m_frontFireRect = new Rect(
+			m_frontRect = new Rect(
 						m_normRatioX * 7.5f,
 						m_normRatioY * 1.1f,
 						m_hiRes == true? m_normRatioX * 1.2f : m_normRatioX * 0.85f,
 						m_normRatioY * 0.45f
 						);
-			m_greyScaleFireRect = new Rect(
+			m_greyScaleRect = new Rect(
 						m_normRatioX * 7.5f, 
 						m_normRatioY * 1.1f,
 						m_hiRes == true? m_normRatioX * 1.2f : m_normRatioX * 0.85f,
@@ -145,7 +145,7 @@ public class InGameSpellsScript : CooldownScript
 		}
 		// The fill height passed on equals the button height, so a full cooldown fills the whole
 		// icon.
-		SetProperties( m_frontFireTexture, m_greyScaleFireTexture, m_frontFireRect, m_greyScaleFireRect, m_normRatioY * 0.45f );
+		SetProperties( m_frontTexture, m_greyScaleTexture, m_frontRect, m_greyScaleRect, m_normRatioY * 0.45f );
 	}
 	
 	/// <summary>

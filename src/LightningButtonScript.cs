@@ -8,8 +8,8 @@ public class LightningButtonScript : InGameSpellsScript
 	protected override void Start()
 	{
 
-		m_frontFireTexture = Resources.Load("Textures/Button/inventory_lighting") as Texture2D;
-		m_greyScaleFireTexture = Resources.Load("Textures/Button/lighting_cooldown") as Texture2D;
+		m_frontTexture = Resources.Load("Textures/Button/inventory_lighting") as Texture2D;
+		m_greyScaleTexture = Resources.Load("Textures/Button/lighting_cooldown") as Texture2D;
 		// The fill rate is the same as the other buttons, so the cooldown takes about 25 s.
 		SetDuration(0.04f);
 		base.Start();

@@ -13,7 +13,7 @@ public class LoadingScript : MonoBehaviour
     private float m_bufferX;
     private float m_bufferY;
 
-    private GUIStyle m_robinFilled20Black;
+    private GUIStyle m_robinFilled20Style;
 
     private void Awake()
     {
@@ -49,7 +49,7 @@ public class LoadingScript : MonoBehaviour
     private void OnGUI()
     {
         GUI.DrawTexture(m_rectBg, UIConstants.BG_LOADING_SCREEN);
-        GUI.Label(m_labelRect, UIConstants.LOADING_TXT, m_robinFilled20Black);
+        GUI.Label(m_labelRect, UIConstants.LOADING_TXT, m_robinFilled20Style);
     }
 
     private void SetTextStyleValues()
@@ -57,10 +57,10 @@ public class LoadingScript : MonoBehaviour
         // Picks the high and low resolution font asset names depending on whether the custom font
         // is enabled.
         if (UIHelper.useCustomFont)
-            m_robinFilled20Black = UIHelper.NewTextStyle(Color.white,
+            m_robinFilled20Style = UIHelper.NewTextStyle(Color.white,
                 UIHelper.TOPLEFT, "ROBINFILLED20_Hi", "ROBINFILLED20_Lo");
         else
-            m_robinFilled20Black = UIHelper.NewTextStyle(Color.white,
+            m_robinFilled20Style = UIHelper.NewTextStyle(Color.white,
                 UIHelper.TOPLEFT, "ARIALUNI20_Hi", "ARIALUNI20_Lo");
     }
 }

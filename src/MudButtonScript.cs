@@ -7,8 +7,8 @@ public class MudButtonScript : InGameSpellsScript
 {
 	protected override void Start()
 	{
-		m_frontFireTexture = Resources.Load("Textures/Button/inventory_mudStone") as Texture2D;
-		m_greyScaleFireTexture = Resources.Load("Textures/Button/stone_mud_cooldown") as Texture2D;
+		m_frontTexture = Resources.Load("Textures/Button/inventory_mudStone") as Texture2D;
+		m_greyScaleTexture = Resources.Load("Textures/Button/stone_mud_cooldown") as Texture2D;
 		// The fill rate is the same as the other buttons, so the cooldown takes about 25 s.
 		SetDuration(0.04f);
 		base.Start();

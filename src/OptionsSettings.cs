@@ -8,8 +8,8 @@ public class OptionsSettings
 {
 	private static OptionsSettings _instance;
 
-	private bool m_bgmOn;
-	private bool m_soundsOn;
+	private bool m_muteBgm;
+	private bool m_muteSounds;
 
 	//
 	//Singleton
@@ -23,10 +23,10 @@ public class OptionsSettings
 	public void SaveSettings()
 	{
 		// The stored keys say On, but they hold the mute flags, so 1 means muted.
-		int intBGM = (m_bgmOn == true) ? 1 : 0;
+		int intBGM = (m_muteBgm == true) ? 1 : 0;
 		PlayerPrefs.SetInt("BGMOn", intBGM);
 		
-		int intSounds = (m_soundsOn == true) ? 1 : 0;
+		int intSounds = (m_muteSounds == true) ? 1 : 0;
 		PlayerPrefs.SetInt("SoundOn", intSounds);
 
 		PlayerPrefs.Save ();
@@ -45,12 +45,12 @@ public class OptionsSettings
 	
 	public bool muteBgm 
 	{
-		get { return m_bgmOn; }
-		set { m_bgmOn = value; }
+		get { return m_muteBgm; }
+		set { m_muteBgm = value; }
 	}
 	public bool muteSounds 
 	{
-		get { return m_soundsOn; }
-		set { m_soundsOn = value; }
+		get { return m_muteSounds; }
+		set { m_muteSounds = value; }
 	}
 }

@@ -130,15 +130,15 @@ public class PlayerStatsScript : MonoBehaviour {
 
 	void LifeChecker ()
 	{
-		int quarter = (int)(m_initialLife * 0.75);
+		int threeQuarters = (int)(m_initialLife * 0.75);
 		int half = (int)(m_initialLife * 0.50);
-		int fill = (int)(m_initialLife * 0.25);
+		int quarter = (int)(m_initialLife * 0.25);
 
-		if (LIFE <= quarter && LIFE > half) {
+		if (LIFE <= threeQuarters && LIFE > half) {
 						m_coreScript.fenceState = 1;
-				}else if (LIFE <= half && LIFE > fill) {
+				}else if (LIFE <= half && LIFE > quarter) {
 						m_coreScript.fenceState = 2;
-				}else if (LIFE <= fill && LIFE > 0) {
+				}else if (LIFE <= quarter && LIFE > 0) {
 						m_coreScript.fenceState = 3;
 				}else if(LIFE <= 0){
 						m_coreScript.fenceState = 4; //No Fence
