@@ -24,9 +24,9 @@ public class BonusTimerScript : MonoBehaviour{
     private GUIStyle m_robinFilled30Style;
     void Awake(){
         m_coreScript = GameCoreScript.GetInstance();
-        m_normRatioX = Screen.width/480.0F;
-        m_normRatioY = Screen.height / 800.0F;
-        m_bufferY = 4*m_normRatioY;
+        m_normRatioX = Screen.width/(float)UIConstants.BASE_WIDTH;
+        m_normRatioY = Screen.height / (float)UIConstants.BASE_HEIGHT;
+        m_bufferY = UIConstants.BUFFER*m_normRatioY;
         // Layout is designed for a 480x800 screen and scaled per axis; on a 960x1600 screen the
         // rect starts at x=420, y=24.
         m_timerRect = new Rect(210*m_normRatioX,3*m_bufferY,175*m_normRatioX,40*m_normRatioY);
@@ -88,7 +88,7 @@ public class BonusTimerScript : MonoBehaviour{
     {
         m_stopWatch = System.Diagnostics.Stopwatch.StartNew();
         m_isbonusTime = true;
-        m_countDownSeconds = 30;
+        m_countDownSeconds = Constants.BONUS_COUNTDOWN;
     }
 
     /// <summary>

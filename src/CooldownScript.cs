@@ -79,7 +79,7 @@ public class CooldownScript : MonoBehaviour
 	protected virtual void FixedUpdate()
 	{
 		// No timers advance while waveState is 1, so the countdown is frozen in that state.
-		if( GameCoreScript.GetInstance().waveState != 1 )
+		if( GameCoreScript.GetInstance().waveState != Constants.END_WAVE )
 			if (m_isEnabled && m_durationTime > 0f)
 			{
 				m_durationTime -= Time.deltaTime;
@@ -89,14 +89,14 @@ public class CooldownScript : MonoBehaviour
 				// Resets a spell stone (1..4) or the ultimate stone (above ODIN_TYPE), unless a
 				// power-up is on.
 				if(!GameCoreScript.GetInstance().isPowerUp && equipCheck <= 0 && 
-					(PlayerStatsScript.POWER_TYPE > 0 && PlayerStatsScript.POWER_TYPE <= 4 || 
+					(PlayerStatsScript.POWER_TYPE > Constants.NORMAL_TYPE && PlayerStatsScript.POWER_TYPE <= Constants.GROUND_TYPE || 
 					PlayerStatsScript.POWER_TYPE > Constants.ODIN_TYPE))
 				{
 					// The counter makes the reset to bullet type 0 happen once per activation;
 					// SetEnable clears it again.
 					equipCheck++;
 					m_isNotReady = false;
-					GameCoreScript.GetInstance().EquipBulletType(0);
+					GameCoreScript.GetInstance().EquipBulletType(Constants.NORMAL_TYPE);
 				}
 				// The fill rate is m_time per second. With 0.04 and a fixed step of 0.02 s, the
 				// icon fills in about 25 s.
@@ -109,7 +109,7 @@ public class CooldownScript : MonoBehaviour
 	/// </summary>
 	public virtual void OnGUI()
 	{
-		if( GameCoreScript.GetInstance().waveState != 1 && 
+		if( GameCoreScript.GetInstance().waveState != Constants.END_WAVE && 
 			GameCoreScript.GetInstance().state!= Constants.STATE_GAMEOVER )
 		{
 			if( m_frontText == null || m_greyScaleText == null)

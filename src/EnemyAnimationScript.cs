@@ -44,24 +44,24 @@ public class EnemyAnimationScript : MonoBehaviour {
 		
 		yield return waitFor(1.0f);
 		switch (m_animState) {
-			case 0: if (!m_anim.IsPlaying("Idle")) { m_anim.CrossFade("Idle"); } break;
-			case 1: if (!m_anim.IsPlaying("Walk")) { m_anim.CrossFade("Walk"); } break;
+			case Constants.CHICKEN_IDLE: if (!m_anim.IsPlaying("Idle")) { m_anim.CrossFade("Idle"); } break;
+			case Constants.CHICKEN_WALK: if (!m_anim.IsPlaying("Walk")) { m_anim.CrossFade("Walk"); } break;
 			// Playing Hit clears the enemy's onHit, which lets EnemyScript resume walking.
-			case 2: if (!m_anim.IsPlaying("Hit")) { 
+			case Constants.CHICKEN_HIT: if (!m_anim.IsPlaying("Hit")) { 
 						m_anim.Play("Hit"); 
 						m_enemyScript.onHit = false;
 					} break;
-			case 3: if (!m_anim.IsPlaying("Slap")) { 
+			case Constants.CHICKEN_SLAP: if (!m_anim.IsPlaying("Slap")) { 
 						m_anim["Slap"].speed = 0.7f;
 						m_anim.CrossFade("Slap"); 
 					} break;
-			case 4: if (!m_anim.IsPlaying("3Punch")) { m_anim.CrossFade("3Punch"); } break;
-			case 5: if (!m_anim.IsPlaying("Stab")) { m_anim.CrossFade("Stab"); } break;
+			case Constants.CHICKEN_PUNCH: if (!m_anim.IsPlaying("3Punch")) { m_anim.CrossFade("3Punch"); } break;
+			case Constants.CHICKEN_STAB: if (!m_anim.IsPlaying("Stab")) { m_anim.CrossFade("Stab"); } break;
 			// State 6 stops all animation and clears onHit; EnemyScript sets it on a frost hit.
-			case 6: m_anim.Stop();
+			case Constants.CHICKEN_STOP: m_anim.Stop();
 					m_enemyScript.onHit = false;
 					break;
-			case 7: if (!m_anim.IsPlaying("Death")) { m_anim.CrossFade("Death"); } break;
+			case Constants.CHICKEN_DEATH: if (!m_anim.IsPlaying("Death")) { m_anim.CrossFade("Death"); } break;
 		}
 	}
 	

@@ -225,12 +225,12 @@ public class EnemyScript : MonoBehaviour {
 		
 		// Walks only during game state 1 while not hit, frozen or stunned; past z -12 it stops and
 		// attacks instead.
-		if (transform.position.z > -12.0f && !m_onHit && GameCoreScript.GetInstance().state == 1 && !(onMovementEffect())) {
+		if (transform.position.z > Constants.MOVEMENT_LIMIT && !m_onHit && GameCoreScript.GetInstance().state == Constants.STATE_RUNNING && !(onMovementEffect())) {
 			
 			collider.enabled = true;
 			Walk();
 
-		} else if (transform.position.z <= -12.0f) {
+		} else if (transform.position.z <= Constants.MOVEMENT_LIMIT) {
 			
 			StopWalk();
 			
@@ -306,7 +306,7 @@ public class EnemyScript : MonoBehaviour {
 	
 	private void OnGUI() {
 		
-		if (m_coreScript.state == 1) {
+		if (m_coreScript.state == Constants.STATE_RUNNING) {
 			
 			if (m_isShowScore) {
 				
@@ -372,7 +372,7 @@ public class EnemyScript : MonoBehaviour {
 			
 			if (m_onHit) {
 				
-				m_animScript.state = 2;
+				m_animScript.state = Constants.CHICKEN_HIT;
 				// HitOnPowerups sets m_enemyDmg, so it must run before the life subtraction below.
 				HitOnPowerups(PlayerStatsScript.POWER_TYPE);
 			}
@@ -397,7 +397,7 @@ public class EnemyScript : MonoBehaviour {
 		
 		chickenType = p_chickenType;
 		
-		if (GameCoreScript.GetInstance().waveType == 1) {
+		if (GameCoreScript.GetInstance().waveType == Constants.BONUS) {
 			
 			enemyLife = 1;
 			points = Constants.ENEMY_POINTS[chickenType] * 3;
@@ -430,7 +430,7 @@ public class EnemyScript : MonoBehaviour {
 			moveSpeed = Constants.ENEMY_MOVESPEED[chickenType];
 		}
 		
-		m_animScript.state = 1;
+		m_animScript.state = Constants.CHICKEN_WALK;
 		
 		transform.LookAt(m_player.transform.position);
 		rigidbody.velocity = Vector3.Normalize(-transform.position + m_player.transform.position) * moveSpeed;
@@ -480,7 +480,7 @@ public class EnemyScript : MonoBehaviour {
 				}
 			}
 			m_isShowScore = true;
-			m_animScript.state = 7;
+			m_animScript.state = Constants.CHICKEN_DEATH;
 			DestroyEnemy(gameObject, 0.3f);
 		}
 	}
@@ -504,25 +504,25 @@ public class EnemyScript : MonoBehaviour {
 		
 		switch (m_coreScript.fenceState) {
 		
-			case 0: m_fenceScript.PlayNormalHit(); break;
-			case 1: m_fenceScript.PlayMildHit(); break;
-			case 2: m_fenceScript.PlayModHit(); break;
-			case 3: m_fenceScript.PlayCritHit(); break;
+			case Constants.FENCE_NO_DMG: m_fenceScript.PlayNormalHit(); break;
+			case Constants.FENCE_MILD_DMG: m_fenceScript.PlayMildHit(); break;
+			case Constants.FENCE_MODERATE_DMG: m_fenceScript.PlayModHit(); break;
+			case Constants.FENCE_CRITICAL_DMG: m_fenceScript.PlayCritHit(); break;
 		}	
 	}
 	
 	private void AnimateAttack() {
 		
-		if (chickenType == 7) {
-			m_animScript.state = 4;
+		if (chickenType == Constants.BOXER) {
+			m_animScript.state = Constants.CHICKEN_PUNCH;
 			m_sfxScript.PlaySfxPunch();
 			
-		} else if (chickenType == 9) {
+		} else if (chickenType == Constants.PSYCHO) {
 			
-			m_animScript.state = 5;
+			m_animScript.state = Constants.CHICKEN_STAB;
 			m_sfxScript.PlaySfxStab();
 		} else {
-			m_animScript.state = 3;
+			m_animScript.state = Constants.CHICKEN_SLAP;
 			m_sfxScript.PlaySfxSlap();
 			
 		}
@@ -544,60 +544,60 @@ public class EnemyScript : MonoBehaviour {
 		
 		switch (powerType) {
 			
-			case 0: m_sfxScript.PlaySfxNormalHit(); break;
-			case 10: m_sfxScript.PlaySfxNormalHit(); break;
-			case 1:
+			case Constants.NORMAL_TYPE: m_sfxScript.PlaySfxNormalHit(); break;
+			case Constants.ULTIMATE_TYPE: m_sfxScript.PlaySfxNormalHit(); break;
+			case Constants.FIRE_TYPE:
 				m_sfxScript.PlaySfxPhoenixHit();
 				
 				m_fireMesh.renderer.enabled = true;
 				m_spriteScript.enabled = true;
 				
 				m_isPhoenix = true;
-				m_phoenixEffectDuration = 5f;
+				m_phoenixEffectDuration = Constants.BURN_DURATION;
 				FireCondition();
 				
 				break;
 			
-			case 2:
+			case Constants.FREEZE_TYPE:
 				m_sfxScript.PlaySfxFrostHit();
 				
 				m_FrozenMesh.renderer.enabled = true;
 				
 				m_isFrozen = true;
-				m_animScript.state = 6;
+				m_animScript.state = Constants.CHICKEN_STOP;
 				// Frost stops movement for 2 seconds and sets the frozen animation state.
-				m_freezeEffectDuration = 2f;
+				m_freezeEffectDuration = Constants.FROZEN_DURATION;
 				
 				FreezeCondition();
 				StopWalk();
 				
 				break;
 			
-			case 3:
+			case Constants.LIGHTNING_TYPE:
 				m_sfxScript.PlaySfxNormalHit();
 				
 				if (m_starMesh != null) m_starMesh.gameObject.SetActiveRecursively(true);
 			
 				m_isStunned = true;
-				m_stunEffectDuration = 5f;
+				m_stunEffectDuration = Constants.STUN_DURATION;
 				
 				LightningCondition();
 				StopWalk();
 				
 				break;
 			
-			case 4:
+			case Constants.GROUND_TYPE:
 				m_sfxScript.PlaySfxNormalHit();
 				GroundCondition();
 				break;
 			
-			case 5: 
+			case Constants.SLIMY_TYPE: 
 				m_sfxScript.PlaySfxSlimeHit();
 				
 				if (m_slimeMesh != null) m_slimeMesh.renderer.enabled = true;
 			
 				m_isSlimed = true;
-				m_slimeEffectDuration = 3f;
+				m_slimeEffectDuration = Constants.SLIMY_DURATION;
 				moveSpeed = 0.5f;
 				// Slime slows to 0.5 and pushes the next attack 5 seconds away; both are restored
 				// when it wears off.
@@ -605,50 +605,50 @@ public class EnemyScript : MonoBehaviour {
 				
 				break;
 				
-			case 6: 
+			case Constants.POISON_TYPE: 
 			
 				m_sfxScript.PlaySfxNormalHit();
 				
 				// Types 5 and 6 take 20 per poison tick and the rest take 5, ticking every 2
 				// seconds for 6 seconds, about 3 ticks.
-				if (chickenType == 5 || chickenType == 6) {
+				if (chickenType == Constants.MUMMY || chickenType == Constants.ZOMBIE) {
 					m_poisonDamage = 20;
 				} else {
-					m_poisonDamage = 5;
+					m_poisonDamage = Constants.POISON_DAMAGE;
 				}
 				
 				m_materialHolder.renderer.material = Constants.POISONED_MATERIAL;
 			
 				m_isPoisoned = true;
-				m_poisonEffectDuration = 6f;
-				m_poisonDmgDelay = 2f;
+				m_poisonEffectDuration = Constants.POISON_DURATION;
+				m_poisonDmgDelay = Constants.POISON_DELAY;
 				m_posY = m_targY;
 				
 				break;
 			
-			case 7: 
+			case Constants.BURST_TYPE: 
 			
 				m_sfxScript.PlaySfxNormalHit();
 				
 				// Types 0, 7, 8 and 9 take double damage from power 7.
-				if (chickenType == 7 || chickenType == 8 || chickenType == 9 || chickenType == 0) {
+				if (chickenType == Constants.BOXER || chickenType == Constants.MAD || chickenType == Constants.PSYCHO || chickenType == Constants.CLASSIC) {
 					m_enemyDmg *= 2;
 				} else {
 					m_enemyDmg = Constants.POWER_DAMAGE[powerType];
 				}
 				break;
 			
-			case 8: m_sfxScript.PlaySfxNormalHit(); break;
-			case 9: 
+			case Constants.SCATTER_TYPE: m_sfxScript.PlaySfxNormalHit(); break;
+			case Constants.ODIN_TYPE: 
 			
 				m_sfxScript.PlaySfxNormalHit();
 				
 				// Power 9 kills any type below 10 outright by setting life to 0 before the
 				// bullet's damage is applied.
-				if (chickenType < 10) {
+				if (chickenType < Constants.BOSS_RC) {
 					enemyLife = 0;
 				
-				} else if (chickenType == 10 || chickenType == 11) {
+				} else if (chickenType == Constants.BOSS_RC || chickenType == Constants.BOSS_FEARLESS) {
 					m_enemyDmg = Constants.POWER_DAMAGE[powerType];
 				}
 				break;
@@ -710,7 +710,7 @@ public class EnemyScript : MonoBehaviour {
 				enemyLife -= m_poisonDamage;
 				KillEnemy();
 				
-				m_poisonDmgDelay = 2f;
+				m_poisonDmgDelay = Constants.POISON_DELAY;
 				
 				m_isDmgPoison = false;
 				m_posY = m_targY;
@@ -747,12 +747,12 @@ public class EnemyScript : MonoBehaviour {
 	/// </summary>
 	private void FireCondition() {
 		
-		if (chickenType == 2) {
+		if (chickenType == Constants.COLDCUT) {
 			
 			m_isCrit = true;
 			m_enemyDmg *= 2;
 			
-		} else if (chickenType == 3) {
+		} else if (chickenType == Constants.ZAPPY) {
 			
 			m_isCrit = false;
 			m_enemyDmg = 25;
@@ -761,12 +761,12 @@ public class EnemyScript : MonoBehaviour {
 	
 	private void FreezeCondition() {
 		
-		if (chickenType == 4) {
+		if (chickenType == Constants.HARD) {
 			
 			m_isCrit = true;
 			m_enemyDmg *= 2;
 			
-		} else if (chickenType == 1) {
+		} else if (chickenType == Constants.FLAMING) {
 			
 			m_isCrit = false;
 			m_enemyDmg = 25;
@@ -775,12 +775,12 @@ public class EnemyScript : MonoBehaviour {
 	
 	private void LightningCondition() {
 		
-		if (chickenType == 1) {
+		if (chickenType == Constants.FLAMING) {
 			
 			m_isCrit = true;
 			m_enemyDmg *= 2;
 			
-		} else if (chickenType == 4) {
+		} else if (chickenType == Constants.HARD) {
 			
 			m_isCrit = false;
 			m_enemyDmg = 25;
@@ -789,12 +789,12 @@ public class EnemyScript : MonoBehaviour {
 	
 	private void GroundCondition() {
 		
-		if (chickenType == 3) {
+		if (chickenType == Constants.ZAPPY) {
 			
 			m_isCrit = true;
 			m_enemyDmg *= 2;
 			
-		} else if (chickenType == 2) {
+		} else if (chickenType == Constants.COLDCUT) {
 			
 			m_isCrit = false;
 			m_enemyDmg = 25;

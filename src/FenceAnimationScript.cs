@@ -23,7 +23,7 @@ public class FenceAnimationScript : MonoBehaviour
         // unchanged.
         switch (m_coreScript.fenceState)
         {
-            case 0:
+            case Constants.FENCE_NO_DMG:
                 m_materialHolder.renderer.material = Constants.FENCE_DEFAULT;
                 // ClampForever holds the last frame, so the damage pose stays after the clip ends;
                 // the IsPlaying check stops the crossfade from restarting every frame.
@@ -31,19 +31,19 @@ public class FenceAnimationScript : MonoBehaviour
                 if (!m_anim.IsPlaying("Take 001"))
                     m_anim.CrossFade("Take 001");
                 break;
-            case 1:
+            case Constants.FENCE_MILD_DMG:
                 m_materialHolder.renderer.material = Constants.FENCE_DMG1;
                 m_anim["Damage1"].wrapMode = WrapMode.ClampForever;
                 if (!m_anim.IsPlaying("Damage1"))
                     m_anim.CrossFade("Damage1");
                 break;
-            case 2:
+            case Constants.FENCE_MODERATE_DMG:
                 m_materialHolder.renderer.material = Constants.FENCE_DMG2;
                 m_anim["Damage2"].wrapMode = WrapMode.ClampForever;
                 if (!m_anim.IsPlaying("Damage2"))
                     m_anim.CrossFade("Damage2");
                 break;
-            case 3:
+            case Constants.FENCE_CRITICAL_DMG:
                 m_materialHolder.renderer.material = Constants.FENCE_DMG3;
                 m_anim["Damage3"].wrapMode = WrapMode.ClampForever;
                 if (!m_anim.IsPlaying("Damage3"))
@@ -51,7 +51,7 @@ public class FenceAnimationScript : MonoBehaviour
                 break;
             // The material is not changed here, so the state-3 look remains under the death
             // animation.
-            case 4:
+            case Constants.FENCE_DESTROYED:
                 m_anim["Death"].wrapMode = WrapMode.ClampForever;
                 if (!m_anim.IsPlaying("Death"))
                     m_anim.CrossFade("Death");

@@ -152,7 +152,7 @@ public class GameCoreScript
 
 	public void GameNotStart ()
 	{
-		m_gameState = 0;
+		m_gameState = Constants.STATE_NOTSTARTED;
 		Time.timeScale = 0;
 	}
 
@@ -184,7 +184,7 @@ public class GameCoreScript
 	{
 		SaveUsedItems ();
 		SaveScores ();
-		m_gameState = 2;
+		m_gameState = Constants.STATE_GAMEOVER;
 		FlurryManager.FlurryDeadEvent ();
 		Time.timeScale = 0;
 		Application.LoadLevel ("GameOverScene");
@@ -194,11 +194,11 @@ public class GameCoreScript
 	{
 		SaveUsedItems ();
 		SaveScores ();
-		m_gameState = 3;
+		m_gameState = Constants.STATE_VICTORY;
 		FlurryManager.FlurryDeadEvent ();
 		Time.timeScale = 0;
 		ResetCurrentLevel ();
-		m_gameControl = 0;
+		m_gameControl = Constants.NEW_GAME;
 		Application.LoadLevel ("VictoryScene");
 	}
 

@@ -72,16 +72,16 @@ public class GameSfxScript : MonoBehaviour {
 		// Only power types 5 to 8 have a cast sound; any other value plays nothing.
 		switch( p_powerType )
 		{
-		case 8:
+		case Constants.SCATTER_TYPE:
 			PlaySfxScatterCast();
 			break;
-		case 7:
+		case Constants.BURST_TYPE:
 			PlaySfxBurstCast();
 			break;
-		case 6:
+		case Constants.POISON_TYPE:
 			PlaySfxPoisonCast();
 			break;
-		case 5:
+		case Constants.SLIMY_TYPE:
 			PlaySfxSlimeCast();
 			break;
 		}

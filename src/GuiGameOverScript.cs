@@ -43,11 +43,11 @@ public class GuiGameOverScript : MonoBehaviour {
 		
 		// A buffer is four scaled units, so positions written as 30*bufferX land at 120 design
 		// pixels, or 240 on a screen twice as wide.
-		float newRatioX = (float) Screen.width  / 480;
-		float newRatioY = (float) Screen.height / 800;
+		float newRatioX = (float) Screen.width  / UIConstants.BASE_WIDTH;
+		float newRatioY = (float) Screen.height / UIConstants.BASE_HEIGHT;
 		
-		float bufferX = 4*newRatioX;
-		float bufferY = 4*newRatioY;
+		float bufferX = UIConstants.BUFFER*newRatioX;
+		float bufferY = UIConstants.BUFFER*newRatioY;
 
 		m_rectBg = new Rect (0, 0,  Screen.width, Screen.height);
 		

@@ -95,17 +95,17 @@ public class GuiHudScript : MonoBehaviour {
 		m_coreScript = GameCoreScript.GetInstance();
 			
 		// Use this to gauge offset space based on devices screen size //
-		m_normRatioX = (float) Screen.width  / 480;
-		m_normRatioY = (float) Screen.height / 800;
+		m_normRatioX = (float) Screen.width  / UIConstants.BASE_WIDTH;
+		m_normRatioY = (float) Screen.height / UIConstants.BASE_HEIGHT;
 		
-		m_bufferX = 4*m_normRatioX;
-		m_bufferY = 4*m_normRatioY;
+		m_bufferX = UIConstants.BUFFER*m_normRatioX;
+		m_bufferY = UIConstants.BUFFER*m_normRatioY;
 		
 		// The pause button is anchored from the right edge: 75 scaled units in from it and 70
 		// units wide, leaving a 5-unit margin.
-		m_hudRects[0] 	= new Rect( (Screen.width - (75 * m_normRatioX)), 3*m_bufferY,   70*m_normRatioX,    70*m_normRatioY);	
-		m_hudRects[1] 	= GeneratedRect(200,   3,   125,   20);
-		m_hudRects[2]	= new Rect( Screen.width - (110 * m_normRatioX), 165*m_bufferY, 100*m_normRatioX, 100*m_normRatioY);
+		m_hudRects[PAUSE] 	= new Rect( (Screen.width - (75 * m_normRatioX)), 3*m_bufferY,   70*m_normRatioX,    70*m_normRatioY);	
+		m_hudRects[TIMER] 	= GeneratedRect(200,   3,   125,   20);
+		m_hudRects[BAG_ICON]	= new Rect( Screen.width - (110 * m_normRatioX), 165*m_bufferY, 100*m_normRatioX, 100*m_normRatioY);
 		
 		// Every countdown frame shares the same origin (40,75 in buffer units, i.e. 160,300 design
 		// pixels) and differs only in size.
@@ -200,7 +200,7 @@ public class GuiHudScript : MonoBehaviour {
 		// disable gui when the countdown popup appears //		
 		GUI.enabled = m_enableGui ; 		
 		// If player lose the game //		
-		if(m_coreScript.waveState == 1) {				
+		if(m_coreScript.waveState == Constants.END_WAVE) {				
 			m_hudPopUp.ShowResultScreen();		
 		}		
 		
@@ -210,8 +210,8 @@ public class GuiHudScript : MonoBehaviour {
 		GUI.enabled = !m_hudPopUp.showPauseMenu; 	
 		
 		// If the pause button is clicked or escape is pressed on android device and only when player is still not on the result screen // 
-		if((GUI.Button(m_hudRects[PAUSE], string.Empty , m_btnStyle[0]) && m_coreScript.state == 1) 
-			|| (Input.GetKeyDown (KeyCode.Escape) && m_coreScript.waveState != 1)) {
+		if((GUI.Button(m_hudRects[PAUSE], string.Empty , m_btnStyle[0]) && m_coreScript.state == Constants.STATE_RUNNING) 
+			|| (Input.GetKeyDown (KeyCode.Escape) && m_coreScript.waveState != Constants.END_WAVE)) {
 			// Enable the clicking of gui //
 			m_enableGui 		 = true;			
 			Pause();			
@@ -228,7 +228,7 @@ public class GuiHudScript : MonoBehaviour {
 		FunctionsFromPopup();
 		
 		// The floating combo appears only during play and only while a combo is running.
-		if(m_coreScript.waveState != 1 && (PlayerStatsScript.COMBO != 0)) {
+		if(m_coreScript.waveState != Constants.END_WAVE && (PlayerStatsScript.COMBO != 0)) {
 			ShowComboEffect();	
 		}
 	}
@@ -316,7 +316,7 @@ public class GuiHudScript : MonoBehaviour {
 		// Pausing here and on focus changes is skipped on the result screen so it cannot be
 		// covered by the pause menu. Both events fire on leaving and on returning, so either one
 		// is enough to pause.
-		if(m_coreScript.waveState != 1) {
+		if(m_coreScript.waveState != Constants.END_WAVE) {
 			m_hudPopUp.showPauseMenu   = true;		
 			Pause();
 		}
@@ -325,7 +325,7 @@ public class GuiHudScript : MonoBehaviour {
 	//\\ When user returns to the game from home, or   \\\\
 	//\\ switched to other app //
 	private void OnApplicationFocus () {
-		if(m_coreScript.waveState != 1) {
+		if(m_coreScript.waveState != Constants.END_WAVE) {
 			m_hudPopUp.showPauseMenu   = true;		
 			Pause();
 		}
@@ -412,7 +412,7 @@ public class GuiHudScript : MonoBehaviour {
 			
 			if(m_coreScript.pauseTime < 1) {
 				Time.timeScale = 1.0f;	
-				m_coreScript.state 		= 1;				
+				m_coreScript.state 		= Constants.STATE_RUNNING;				
 				m_coreScript.pauseTime 	= 0; 
 			}
 		}
@@ -427,7 +427,7 @@ public class GuiHudScript : MonoBehaviour {
 		m_inGameBGM.PauseBGM();
 
 		// state -1 marks the game as paused; PauseTimer is what sets it back to 1.
-		m_coreScript.state = -1;
+		m_coreScript.state = Constants.STATE_PAUSED;
 		// A timeScale of 0 freezes time-scaled movement and physics, but OnGUI and Update keep
 		// running, so the menus stay usable.
 		Time.timeScale 		 = 0f;	

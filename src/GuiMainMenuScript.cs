@@ -115,12 +115,12 @@ public class GuiMainMenuScript : MonoBehaviour {
 		
 		// Scale factors against a 480x800 reference; on 720x1280 they are 1.5 and 1.6, so a
 		// 100-unit width becomes 150 pixels.
-		m_normRatioX = (float)Screen.width / 480;
-		m_normRatioY = (float)Screen.height / 800;
+		m_normRatioX = (float)Screen.width / UIConstants.BASE_WIDTH;
+		m_normRatioY = (float)Screen.height / UIConstants.BASE_HEIGHT;
 		// Positions use 4-unit steps, so a top of 85 in GeneratedRect means 340 reference pixels,
 		// 544 on a 1280-high screen.
-		m_bufferX = 4 * m_normRatioX;
-		m_bufferY = 4 * m_normRatioY;
+		m_bufferX = UIConstants.BUFFER * m_normRatioX;
+		m_bufferY = UIConstants.BUFFER * m_normRatioY;
 		
 		m_rectBg = new Rect(0, 0, Screen.width, Screen.height);
 		m_fenceRect = new Rect(0, 50 * m_bufferY , Screen.width, 624 * m_normRatioY);

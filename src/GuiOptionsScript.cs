@@ -24,7 +24,7 @@ public class GuiOptionsScript : MonoBehaviour {
 	private bool m_fromInGame;
 	
 	/// <summary>
-	/// Indexed by the constants above plus the raw index 4 in Tutorial.
+	/// Indexed by the constants above, including NEW_TUTORIAL in Tutorial.
 	/// </summary>
 	private Rect[] m_optionsRects = new Rect[8];
 	private Rect[] m_musicSoundRect = new Rect[7];
@@ -68,10 +68,10 @@ public class GuiOptionsScript : MonoBehaviour {
 		m_optionsSettings 	= OptionsSettings.GetInstance();
 		m_optionsSettings.LoadSettings();
 		
-		m_normRatioX 	= (float)Screen.width / 480;
-		m_normRatioY	= (float)Screen.height / 800;
-		m_bufferX 		= 4 * m_normRatioX;
-		m_bufferY 		= 4 * m_normRatioY;
+		m_normRatioX 	= (float)Screen.width / UIConstants.BASE_WIDTH;
+		m_normRatioY	= (float)Screen.height / UIConstants.BASE_HEIGHT;
+		m_bufferX 		= UIConstants.BUFFER * m_normRatioX;
+		m_bufferY 		= UIConstants.BUFFER * m_normRatioY;
 		
 		
 		//	Background
@@ -99,13 +99,13 @@ public class GuiOptionsScript : MonoBehaviour {
 		float width = 126;
 		float height = 90;
 		
-		m_optionsRects[1] = GeneratedRect( 0, 0, width, height ); 
-		m_optionsRects[0] = GeneratedRect( 3, 160, width, height );
-		m_optionsRects[2] = GeneratedRect( 45, 161, width, height );
-		m_optionsRects[3] = GeneratedRect( 85, 160, width, height );
-		m_optionsRects[4] = GeneratedRect( 40, 125, width, 101 );
-		m_optionsRects[5] = GeneratedRect( 85, 162, 80, 85 );
-		m_optionsRects[6] = GeneratedRect( 70, 141, 80, 80 );
+		m_optionsRects[BACK] = GeneratedRect( 0, 0, width, height ); 
+		m_optionsRects[TUTORIAL] = GeneratedRect( 3, 160, width, height );
+		m_optionsRects[FEEDBACK] = GeneratedRect( 45, 161, width, height );
+		m_optionsRects[RESET] = GeneratedRect( 85, 160, width, height );
+		m_optionsRects[NEW_TUTORIAL] = GeneratedRect( 40, 125, width, 101 );
+		m_optionsRects[FACEBOOK] = GeneratedRect( 85, 162, 80, 85 );
+		m_optionsRects[TWITTER] = GeneratedRect( 70, 141, 80, 80 );
 		
 		UIConstants.InitSettings();
 	}
@@ -361,7 +361,7 @@ public class GuiOptionsScript : MonoBehaviour {
 		}
 		else
 		{
-			if(GUI.Button(m_optionsRects[4], string.Empty,  m_btnStyle[0]))
+			if(GUI.Button(m_optionsRects[NEW_TUTORIAL], string.Empty,  m_btnStyle[0]))
 			{
 				m_sounds.PlayButtonClick();
 				

@@ -19,11 +19,11 @@ public class GuiResultScreenScript : MonoBehaviour {
 	
 	void Awake()
 	{
-		float normRatioX 	= (float)Screen.width / 480;
-		float normRatioY 	= (float)Screen.height / 800;
+		float normRatioX 	= (float)Screen.width / UIConstants.BASE_WIDTH;
+		float normRatioY 	= (float)Screen.height / UIConstants.BASE_HEIGHT;
 		
-		float bufferX 		= 4 * normRatioX;
-		float bufferY 		= 4 * normRatioY;
+		float bufferX 		= UIConstants.BUFFER * normRatioX;
+		float bufferY 		= UIConstants.BUFFER * normRatioY;
 		
 		// The chicken icon and back slots get no layout and are not drawn.
 		m_resultRects[CHICKEN_ICON] = new Rect( 75 * bufferX, 30 * bufferY, 300 * normRatioX, 100 * normRatioY ) ;

@@ -72,11 +72,11 @@ public class GuiShopScript : MonoBehaviour
 		// The popup is added at runtime, so every shop instance owns its own popup component.
 		m_shopPopup = gameObject.AddComponent (typeof(PopUpShopScript)) as PopUpShopScript;
 
-		m_normRatioX = Screen.width / 480.0f;
-		m_normRatioY = Screen.height / 800.0f;
+		m_normRatioX = Screen.width / (float)UIConstants.BASE_WIDTH;
+		m_normRatioY = Screen.height / (float)UIConstants.BASE_HEIGHT;
 		
-		m_bufferX = 4.0f * m_normRatioX;
-		m_bufferY = 4.0f * m_normRatioY;
+		m_bufferX = UIConstants.BUFFER * m_normRatioX;
+		m_bufferY = UIConstants.BUFFER * m_normRatioY;
 
 		m_rectBg = new Rect (0, 0, Screen.width, Screen.height);
 

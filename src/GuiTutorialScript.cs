@@ -26,11 +26,11 @@ public class GuiTutorialScript : MonoBehaviour
 		m_sounds = GameObject.Find ("SoundHolder(Clone)").GetComponent (typeof(SoundsScript)) as SoundsScript;
 		m_music.MusicOff ();
 
-		m_normRatioX = Screen.width / 480.0f;
-		m_normRatioY = Screen.height / 800.0f;
+		m_normRatioX = Screen.width / (float)UIConstants.BASE_WIDTH;
+		m_normRatioY = Screen.height / (float)UIConstants.BASE_HEIGHT;
 		
-		m_bufferX = 4.0f * m_normRatioX;
-		m_bufferY = 4.0f * m_normRatioY;
+		m_bufferX = UIConstants.BUFFER * m_normRatioX;
+		m_bufferY = UIConstants.BUFFER * m_normRatioY;
 
 		m_rectBg = new Rect (0, 0, Screen.width, Screen.height);
 

@@ -69,11 +69,11 @@ public class GuiVictoryScript : MonoBehaviour
 
 		m_music.PlayBGMVictory ();
 
-		float _normRatioX = Screen.width / 480.0f;
-		float _normRatioY = Screen.height / 800.0f;
+		float _normRatioX = Screen.width / (float)UIConstants.BASE_WIDTH;
+		float _normRatioY = Screen.height / (float)UIConstants.BASE_HEIGHT;
 		
-		float _bufferX = 4.0f * _normRatioX;
-		float _bufferY = 4.0f * _normRatioY;
+		float _bufferX = UIConstants.BUFFER * _normRatioX;
+		float _bufferY = UIConstants.BUFFER * _normRatioY;
 
 		m_rectBg = new Rect (0, 0, Screen.width, Screen.height);
 
@@ -103,8 +103,8 @@ public class GuiVictoryScript : MonoBehaviour
 	{
 		GUI.DrawTexture (m_rectBg, UIConstants.BG_VICTORY);
 		
-		GUI.Label (m_resultRects [0], UIConstants.COMBO + ":" + PlayerStatsScript.MAX_COMBO, m_robinFilled30Style);
-		GUI.Label (m_resultRects [1], UIConstants.SCORE + ":" + PlayerStatsScript.SCORE, m_robinFilled30Style);
+		GUI.Label (m_resultRects [COMBO_COUNT], UIConstants.COMBO + ":" + PlayerStatsScript.MAX_COMBO, m_robinFilled30Style);
+		GUI.Label (m_resultRects [SCORE_COUNT], UIConstants.SCORE + ":" + PlayerStatsScript.SCORE, m_robinFilled30Style);
 		GUI.Label (m_victoryTxtRect, UIConstants.VICTORY_TXT, m_robinFilled70Style);
 
 		// Sharing is offered only when something was scored; a zero score hides the button.

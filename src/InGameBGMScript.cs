@@ -80,17 +80,17 @@ public class InGameBGMScript : MonoBehaviour
 	{
 		// A waveType of 0 means chapter waves and 1 means bonus waves; any other value leaves the
 		// music unchanged.
-		if( m_coreScript.waveType == 0 )
+		if( m_coreScript.waveType == Constants.NORMAL )
 		{
 			switch(m_coreScript.chapter)
 			{
-			case 0: 
+			case Constants.CHAPTER1: 
 				PlayBGMNormal(); 
 				break;
-			case 1:
+			case Constants.CHAPTER2:
 				PlayBGMRiver();
 				break;
-			case 2:
+			case Constants.CHAPTER3:
 				// In chapters 2 and 3, waves 0 to 8 play the chapter track and wave 9 onward plays
 				// the boss track.
 				if( m_coreScript.waveCount < 9 )
@@ -100,7 +100,7 @@ public class InGameBGMScript : MonoBehaviour
 				else
 					PlayBGMBoss1();
 				break;
-			case 3:
+			case Constants.CHAPTER4:
 				if( m_coreScript.waveCount < 9 )
 				{
 					PlayBGMHell();
@@ -110,7 +110,7 @@ public class InGameBGMScript : MonoBehaviour
 				break;
 			}
 		}
-		else if( m_coreScript.waveType == 1)
+		else if( m_coreScript.waveType == Constants.BONUS)
 		{
 			PlayBGMBonus();
 		}

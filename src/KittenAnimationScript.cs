@@ -17,11 +17,11 @@ public class KittenAnimationScript : MonoBehaviour
         // State 0 starts no clip; 1 walks and 2 dies.
         switch (m_animState)
         {
-            case 1:
+            case Constants.OBSTACLE_WALK:
                 if (m_anim.IsPlaying("walk") == false)
                     m_anim.CrossFade("walk");
                 break;
-            case 2:
+            case Constants.OBSTACLE_DEATH:
                 if (m_anim.IsPlaying("die") == false)
                     m_anim.CrossFade("die");
                 break;

@@ -88,15 +88,15 @@ public class KittenScript : MonoBehaviour
     private void Update()
     {
         // Only normal movement
-        if (transform.position.z > -12f && 
+        if (transform.position.z > Constants.MOVEMENT_LIMIT && 
             m_onHit == false &&
             GameCoreScript.GetInstance().state == Constants.STATE_RUNNING)
         {
-            m_animScript.state = 1;
+            m_animScript.state = Constants.OBSTACLE_WALK;
             transform.LookAt(m_player.transform.position);
             // Walks toward the player at 1 unit per second.
             rigidbody.velocity = Vector3.Normalize(-transform.position
-                + m_player.transform.position) * 1.0f;
+                + m_player.transform.position) * Constants.OBSTACLE_MOVESPEED;
         }
 
         // Display score on hit
@@ -120,7 +120,7 @@ public class KittenScript : MonoBehaviour
         {
             m_screenPos2 = Camera.main.camera.WorldToScreenPoint(m_pointPosition);
             // A kitten hit always costs a fixed 200 points.
-            m_displayScore = "-" + 200.ToString();
+            m_displayScore = "-" + Constants.OBSTACLE_DEDUCTION.ToString();
 
             GUI.skin = m_pointSkinShadow;
             // The shadow is drawn first and offset by 2 pixels so the red text sits on top of it.
@@ -141,12 +141,12 @@ public class KittenScript : MonoBehaviour
             m_sfxScript.PlaySfxKitten();
 
             rigidbody.velocity = Vector3.zero;
-            m_animScript.state = 2;
+            m_animScript.state = Constants.OBSTACLE_DEATH;
 
             PlayerStatsScript.COMBO = 0;
             m_bullet = p_col.gameObject;
             m_bullet.SetActiveRecursively(false);
-            PlayerStatsScript.SCORE -= 200;
+            PlayerStatsScript.SCORE -= Constants.OBSTACLE_DEDUCTION;
             m_isShowScore = true;            
             // Shortens the remaining lifetime to 0.25 s so the death animation is seen before the
             // object is hidden.

@@ -23,11 +23,11 @@ public class LoadingScript : MonoBehaviour
         m_music.MusicOff();
 
         // Scale factors against a 480x800 portrait layout; on a 960x1600 screen both are 2.
-        m_normRatioX = Screen.width / 480f;
-        m_normRatioY = Screen.height / 800f;
+        m_normRatioX = Screen.width / (float)UIConstants.BASE_WIDTH;
+        m_normRatioY = Screen.height / (float)UIConstants.BASE_HEIGHT;
 
-        m_bufferX = 4 * m_normRatioX;
-        m_bufferY = 4 * m_normRatioY;
+        m_bufferX = UIConstants.BUFFER * m_normRatioX;
+        m_bufferY = UIConstants.BUFFER * m_normRatioY;
 
         m_rectBg = new Rect(0f, 0f, 
             Screen.width, Screen.height);

@@ -61,13 +61,13 @@ public class PlayerStatsScript : MonoBehaviour {
 		SCORE = 0;
 		TMPCOINS = 0;
 		COMBO = 0;
-		POWER_TYPE = 0;
+		POWER_TYPE = Constants.NORMAL_TYPE;
 		COMBO_POINT = 0;
 		MAX_COMBO = 0;
 		TMP_POWERQTY = 0;
 		m_gameOverTime = 1.0f;
 
-		if(m_coreScript.gameControl == 1)
+		if(m_coreScript.gameControl == Constants.CONTINUE_GAME)
 		{
 			LIFE = m_coreScript.currentLife;
 			SCORE = m_coreScript.lastScore;
@@ -81,9 +81,9 @@ public class PlayerStatsScript : MonoBehaviour {
 		PowerChecker ();
 		LifeChecker ();
 		ComboChecker ();
-		if (LIFE <= 0 && m_coreScript.waveType != 1) {
+		if (LIFE <= 0 && m_coreScript.waveType != Constants.BONUS) {
 						GameOverDelay ();
-				} else if (LIFE <= 0 && m_coreScript.waveType == 1) {
+				} else if (LIFE <= 0 && m_coreScript.waveType == Constants.BONUS) {
 						LIFE = m_initialLife;
 						m_bonusScript.RestartBonus ();
 				}
@@ -94,19 +94,19 @@ public class PlayerStatsScript : MonoBehaviour {
 	void SetPowers ()
 	{
 		switch (POWER_TYPE) {
-		case 5:
+		case Constants.SLIMY_TYPE:
 			POWERQTY = m_coreScript.qtySlimyStone;
 			break;
-		case 6:
+		case Constants.POISON_TYPE:
 			POWERQTY = m_coreScript.qtyPoisonStone;
 			break;
-		case 7:
+		case Constants.BURST_TYPE:
 			POWERQTY = m_coreScript.qtyBurstShot;
 			break;
-		case 8:
+		case Constants.SCATTER_TYPE:
 			POWERQTY = m_coreScript.qtyScatterShot;
 			break;
-		case 9:
+		case Constants.ODIN_TYPE:
 			POWERQTY = m_coreScript.qtyOdinStone;
 			break;
 		default:
@@ -117,7 +117,7 @@ public class PlayerStatsScript : MonoBehaviour {
 	void PowerChecker ()
 	{
 		if(POWERQTY <= 0 && !m_coreScript.isPowerUp && !m_coreScript.isElemental)
-					POWER_TYPE = 0;
+					POWER_TYPE = Constants.NORMAL_TYPE;
 			}
 
 	void TempPowerChecker ()
@@ -135,15 +135,15 @@ public class PlayerStatsScript : MonoBehaviour {
 		int quarter = (int)(m_initialLife * 0.25);
 
 		if (LIFE <= threeQuarters && LIFE > half) {
-						m_coreScript.fenceState = 1;
+						m_coreScript.fenceState = Constants.FENCE_MILD_DMG;
 				}else if (LIFE <= half && LIFE > quarter) {
-						m_coreScript.fenceState = 2;
+						m_coreScript.fenceState = Constants.FENCE_MODERATE_DMG;
 				}else if (LIFE <= quarter && LIFE > 0) {
-						m_coreScript.fenceState = 3;
+						m_coreScript.fenceState = Constants.FENCE_CRITICAL_DMG;
 				}else if(LIFE <= 0){
-						m_coreScript.fenceState = 4; //No Fence
+						m_coreScript.fenceState = Constants.FENCE_DESTROYED; //No Fence
 				}else{
-						m_coreScript.fenceState = 0;
+						m_coreScript.fenceState = Constants.FENCE_NO_DMG;
 				}
 	}
 

@@ -233,13 +233,13 @@ public class PopUpHudScript : MonoBehaviour
 		m_bonusTimer = m_bonusTimer ?? gameObject.AddComponent(typeof(BonusTimerScript)) as BonusTimerScript;
 
 		// calculate normalized ratios for GUI offsetting
-		m_normRatioX = Screen.width / 480f;
-		m_normRatioY = Screen.height / 800f;
+		m_normRatioX = Screen.width / (float)UIConstants.BASE_WIDTH;
+		m_normRatioY = Screen.height / (float)UIConstants.BASE_HEIGHT;
 
 		// The buffer is four reference pixels scaled, so a coordinate of 10 passed to
 		// GeneratedRect lands at 40 reference pixels.
-		m_bufferX = 4 * m_normRatioX;
-		m_bufferY = 4 * m_normRatioY;
+		m_bufferX = UIConstants.BUFFER * m_normRatioX;
+		m_bufferY = UIConstants.BUFFER * m_normRatioY;
 
 		// Pause Rects
 		m_pauseRects[0] = GeneratedRect (40, 50, 150, 350);
@@ -508,7 +508,7 @@ public class PopUpHudScript : MonoBehaviour
 		GUI.enabled = true;
 
 		// Slot buttons appear only when state is 1 and waveState is not 1.
-		if(m_coreScript.waveState != 1 && m_coreScript.state == 1) {
+		if(m_coreScript.waveState != Constants.END_WAVE && m_coreScript.state == Constants.STATE_RUNNING) {
 			if(GUI.Button(m_equippedRects[2], string.Empty, m_btnSelect[1])) {
 				EquipBullet(m_slot[1]);
 				m_isInventoryPopup= false;
@@ -517,7 +517,7 @@ public class PopUpHudScript : MonoBehaviour
 			// Codes 1 to 4, 10 and 11 count as infinite; code 10 is still drawn with an icon and a
 			// count, and LabelQuantity returns 0 for it. The other infinite codes show only the
 			// infinite marker.
-			if(!isInfinite(m_slot[1]) || m_slot[1] == 10) {
+			if(!isInfinite(m_slot[1]) || m_slot[1] == UIConstants.POWER_NORMAL) {
 				GUI.Button(m_equippedRects[2], string.Empty, m_bulletStyle[m_slot[1]] );
 				GUI.Label(m_equippedRects[6], string.Empty + LabelQuantity(m_slot[1]), m_fontMidLeftBlck20);
 			}
@@ -532,7 +532,7 @@ public class PopUpHudScript : MonoBehaviour
 				m_isInventoryPopup= false;
 			}
 			
-			if(!isInfinite(m_slot[2]) || m_slot[2] == 10) {
+			if(!isInfinite(m_slot[2]) || m_slot[2] == UIConstants.POWER_NORMAL) {
 				GUI.Button(m_equippedRects[3], string.Empty, m_bulletStyle[m_slot[2]] );
 				GUI.Label(m_equippedRects[7], string.Empty + LabelQuantity(m_slot[2]), m_fontMidLeftBlck20);
 			}
@@ -547,7 +547,7 @@ public class PopUpHudScript : MonoBehaviour
 				m_isInventoryPopup= false;
 			}
 			
-			if(!isInfinite(m_slot[3]) || m_slot[3] == 10 ) {
+			if(!isInfinite(m_slot[3]) || m_slot[3] == UIConstants.POWER_NORMAL ) {
 				GUI.Button(m_equippedRects[4], string.Empty, m_bulletStyle[m_slot[3]] );
 				GUI.Label(m_equippedRects[8], string.Empty + LabelQuantity(m_slot[3]), m_fontMidLeftBlck20);
 			}
@@ -562,7 +562,7 @@ public class PopUpHudScript : MonoBehaviour
 				m_isInventoryPopup= false;
 			}
 			
-			if(!isInfinite(m_slot[4]) || m_slot[4] == 10) {
+			if(!isInfinite(m_slot[4]) || m_slot[4] == UIConstants.POWER_NORMAL) {
 				GUI.Button(m_equippedRects[5], string.Empty, m_bulletStyle[m_slot[4]] );
 				GUI.Label(m_equippedRects[9], string.Empty + LabelQuantity(m_slot[4]), m_fontMidLeftBlck20);
 			}
@@ -616,7 +616,7 @@ public class PopUpHudScript : MonoBehaviour
 			m_sounds.PlayButtonClick();
 			// For a bonus wave (waveType 1) the decrement cancels the increment below, so the wave
 			// number does not advance.
-			if(m_coreScript.waveType==1){
+			if(m_coreScript.waveType==Constants.BONUS){
 				m_bonusTimer.StartTime();
 				m_coreScript.waveCount--;
 			} else {
@@ -624,7 +624,7 @@ public class PopUpHudScript : MonoBehaviour
 			}
             // waveState 0 lets the next wave begin; m_enableGui stays true only on the frame the
             // button is pressed.
-            m_coreScript.waveState = 0; 
+            m_coreScript.waveState = Constants.START_WAVE; 
 			m_coreScript.waveCount++;
 			m_enableGui = true;
 		} else {
@@ -646,7 +646,7 @@ public class PopUpHudScript : MonoBehaviour
 		}
 
 		// A state of -1 greys out every result button.
-		if(m_coreScript.state == -1) {
+		if(m_coreScript.state == Constants.STATE_PAUSED) {
 			GUI.enabled = false;
 		}
 		
@@ -666,14 +666,14 @@ public class PopUpHudScript : MonoBehaviour
             waveCount = m_coreScript.waveCount + 1;
         }
 
-		if (m_coreScript.waveType != 1) {
+		if (m_coreScript.waveType != Constants.BONUS) {
 			switch (m_coreScript.chapter) { 	
-			case 0:
+			case Constants.CHAPTER1:
 				message = UIConstants.CHAPTER + " I";
                 break;
 			// A waveCount of -1 means the previous chapter just ended, so the last level of that
 			// chapter is shown as level 10.
-			case 1:			//	Retry condition: waveCount is -1 at the end of the previous chapter
+			case Constants.CHAPTER2:			//	Retry condition: waveCount is -1 at the end of the previous chapter
 				if(m_coreScript.waveCount == -1) {	
 					message = UIConstants.CHAPTER + " I";	
 					waveCount = 10;
@@ -681,7 +681,7 @@ public class PopUpHudScript : MonoBehaviour
                     message = UIConstants.CHAPTER + " II";
 				} 
 				break;
-			case 2:
+			case Constants.CHAPTER3:
 				if(m_coreScript.waveCount == -1) {	
 					message = UIConstants.CHAPTER + " II";	
 					waveCount = 10;
@@ -689,7 +689,7 @@ public class PopUpHudScript : MonoBehaviour
 					message = UIConstants.CHAPTER + " III"; 
 				}
 				break;
-			case 3:
+			case Constants.CHAPTER4:
 				if(m_coreScript.waveCount == -1) {	
 					message = UIConstants.CHAPTER + " III";	
 					waveCount = 10;
@@ -738,7 +738,7 @@ public class PopUpHudScript : MonoBehaviour
 			m_isShowPopup = false;
 			m_isShowResultsPopup = false;
 			
-			if(m_coreScript.waveType == 1) {
+			if(m_coreScript.waveType == Constants.BONUS) {
 				m_bonusTimer.StartTime();
 				// As in NextWavePopup, a bonus wave cancels the increment so the wave number stays
 				// the same.
@@ -746,7 +746,7 @@ public class PopUpHudScript : MonoBehaviour
 			} else {
 				m_bonusTimer.isTimesUp = false;
 			}
-			m_coreScript.waveState = 0; 
+			m_coreScript.waveState = Constants.START_WAVE; 
 			m_coreScript.waveCount++;
 			PlayerStatsScript.TMPCOINS = 0;
 			
@@ -1201,23 +1201,23 @@ public class PopUpHudScript : MonoBehaviour
 	//check if any	index (slot) has the given bullet selected
 	private bool isFire() {
 		// Slot index 0 is never used; the four helpers look at slots 1 to 4 only.
-		return m_slot[1] == 1 || m_slot[2] == 1 || m_slot[3] == 1 || m_slot[4] == 1;
+		return m_slot[1] == UIConstants.POWER_FIRE || m_slot[2] == UIConstants.POWER_FIRE || m_slot[3] == UIConstants.POWER_FIRE || m_slot[4] == UIConstants.POWER_FIRE;
 	} 
 	
 	private bool isFreeze() {
-		return m_slot[1] == 2 || m_slot[2] == 2 || m_slot[3] == 2 || m_slot[4] == 2;
+		return m_slot[1] == UIConstants.POWER_FREEZE || m_slot[2] == UIConstants.POWER_FREEZE || m_slot[3] == UIConstants.POWER_FREEZE || m_slot[4] == UIConstants.POWER_FREEZE;
 	}  
 	
 	private bool isLightning() {
-		return m_slot[1] == 3 || m_slot[2] == 3 || m_slot[3] == 3 || m_slot[4] == 3;
+		return m_slot[1] == UIConstants.POWER_LIGHTNING || m_slot[2] == UIConstants.POWER_LIGHTNING || m_slot[3] == UIConstants.POWER_LIGHTNING || m_slot[4] == UIConstants.POWER_LIGHTNING;
 	}  
 	
 	private bool isGround() {
-		return m_slot[1] == 4 || m_slot[2] == 4 || m_slot[3] == 4 || m_slot[4] == 4;
+		return m_slot[1] == UIConstants.POWER_MUD || m_slot[2] == UIConstants.POWER_MUD || m_slot[3] == UIConstants.POWER_MUD || m_slot[4] == UIConstants.POWER_MUD;
 	}  
 
 	private bool isUlti() {
-        return m_slot[1] == 11 || m_slot[2] == 11 || m_slot[3] == 11 || m_slot[4] == 11;
+        return m_slot[1] == UIConstants.POWER_ULTIMATE || m_slot[2] == UIConstants.POWER_ULTIMATE || m_slot[3] == UIConstants.POWER_ULTIMATE || m_slot[4] == UIConstants.POWER_ULTIMATE;
 	}  
 	
 	//	Show bullets popup
@@ -1251,16 +1251,16 @@ public class PopUpHudScript : MonoBehaviour
 			&& !isFire()) {
 			// If the slot held another elemental, its cooldown script is switched off before this
 			// one is switched on.
-			if (isFreeze() && m_power == 2) {
+			if (isFreeze() && m_power == UIConstants.POWER_FREEZE) {
 				m_freezeScript.enabled = false;
-			} else if (isLightning() && m_power == 3) {
+			} else if (isLightning() && m_power == UIConstants.POWER_LIGHTNING) {
 				m_lightningScript.enabled = false;
-			} else if (isGround() && m_power == 4) {
+			} else if (isGround() && m_power == UIConstants.POWER_MUD) {
 				m_mudSript.enabled = false;
-			} else if (isUlti() && m_power == 11) {
+			} else if (isUlti() && m_power == UIConstants.POWER_ULTIMATE) {
 				m_ultiScript.enabled = false;
 			}
-			m_power = 1;
+			m_power = UIConstants.POWER_FIRE;
 			m_fireScript.enabled = true;
 			// The cooldown effect is moved to the slot chosen last and tagged with its spell type.
 			SetInfinitePower(m_fireHolder, m_slotCheck, "FIRE");
@@ -1270,22 +1270,22 @@ public class PopUpHudScript : MonoBehaviour
 			m_sounds.PlayButtonClick();
 		}
 		
-		GUI.Button(m_bulletBtns[0],string.Empty, m_bulletStyle[1]);
+		GUI.Button(m_bulletBtns[0],string.Empty, m_bulletStyle[UIConstants.POWER_FIRE]);
 
 		EnableElemental(m_coreScript.UnlockFreeze());
 		
 		if(GUI.Button(m_bulletBtns[1],string.Empty, m_btnSelect[1])
 			&& !isFreeze()) {
-			if (isFire() && m_power == 1) {
+			if (isFire() && m_power == UIConstants.POWER_FIRE) {
 				m_fireScript.enabled = false;
-			} else if (isLightning() && m_power == 3) {
+			} else if (isLightning() && m_power == UIConstants.POWER_LIGHTNING) {
 				m_lightningScript.enabled = false;
-			} else if (isGround() && m_power == 4) {
+			} else if (isGround() && m_power == UIConstants.POWER_MUD) {
 				m_mudSript.enabled = false;
-			} else if (isUlti() && m_power == 11) {
+			} else if (isUlti() && m_power == UIConstants.POWER_ULTIMATE) {
 				m_ultiScript.enabled = false;
 			}
-			m_power = 2;
+			m_power = UIConstants.POWER_FREEZE;
 			m_freezeScript.enabled = true;
 			SetInfinitePower(m_freezeHolder, m_slotCheck, "FREEZE");
 			m_coreScript.isElemental = true;
@@ -1294,22 +1294,22 @@ public class PopUpHudScript : MonoBehaviour
 			m_sounds.PlayButtonClick();
 		}
 		
-		GUI.Button(m_bulletBtns[1],string.Empty, m_bulletStyle[2]);
+		GUI.Button(m_bulletBtns[1],string.Empty, m_bulletStyle[UIConstants.POWER_FREEZE]);
 
 		EnableElemental(m_coreScript.UnlockLightning());
 		
 		if(GUI.Button(m_bulletBtns[2],string.Empty, m_btnSelect[1])
 			&& !isLightning()) {
-			if (isFire() && m_power == 1) {
+			if (isFire() && m_power == UIConstants.POWER_FIRE) {
 				m_fireScript.enabled = false;
-			} else if (isFreeze() && m_power == 2) {
+			} else if (isFreeze() && m_power == UIConstants.POWER_FREEZE) {
 				m_freezeScript.enabled = false;
-			} else if (isGround() && m_power == 4) {
+			} else if (isGround() && m_power == UIConstants.POWER_MUD) {
 				m_mudSript.enabled = false;
-			} else if (isUlti() && m_power == 11) {
+			} else if (isUlti() && m_power == UIConstants.POWER_ULTIMATE) {
 				m_ultiScript.enabled = false;
 			}
-			m_power = 3;
+			m_power = UIConstants.POWER_LIGHTNING;
 			m_lightningScript.enabled = true;
 			SetInfinitePower(m_lightningHolder, m_slotCheck, "LIGHTNING");
 			m_coreScript.isElemental = true;
@@ -1318,22 +1318,22 @@ public class PopUpHudScript : MonoBehaviour
 			m_sounds.PlayButtonClick();
 		}
 		
-		GUI.Button(m_bulletBtns[2],string.Empty, m_bulletStyle[3]);
+		GUI.Button(m_bulletBtns[2],string.Empty, m_bulletStyle[UIConstants.POWER_LIGHTNING]);
 
 		EnableElemental(m_coreScript.UnlockGround());
 		
 		if(GUI.Button(m_bulletBtns[3],string.Empty, m_btnSelect[1])
 			&& !isGround()) {
-			if (isFire() && m_power == 1) {
+			if (isFire() && m_power == UIConstants.POWER_FIRE) {
 				m_fireScript.enabled = false;
-			} else if (isFreeze() && m_power == 2) {
+			} else if (isFreeze() && m_power == UIConstants.POWER_FREEZE) {
 				m_freezeScript.enabled = false;
-			} else if (isLightning() && m_power == 3) {
+			} else if (isLightning() && m_power == UIConstants.POWER_LIGHTNING) {
 				m_lightningScript.enabled = false;
-			} else if (isUlti() && m_power == 11) {
+			} else if (isUlti() && m_power == UIConstants.POWER_ULTIMATE) {
 				m_ultiScript.enabled = false;
 			}
-			m_power = 4;
+			m_power = UIConstants.POWER_MUD;
 			m_mudSript.enabled = true;
 			SetInfinitePower(m_groundHolder, m_slotCheck, "MUD");
 			m_coreScript.isElemental = true;
@@ -1342,81 +1342,81 @@ public class PopUpHudScript : MonoBehaviour
 			m_sounds.PlayButtonClick();
 		}
 		
-		GUI.Button(m_bulletBtns[3],string.Empty, m_bulletStyle[4]);
+		GUI.Button(m_bulletBtns[3],string.Empty, m_bulletStyle[UIConstants.POWER_MUD]);
 		
 		EnableNonElement(m_coreScript.qtySlimyStone);
 		
 		// Stock bullets set isElemental false and have no cooldown prefab, so a previous
 		// elemental's script in this slot is left as it was.
 		if(GUI.Button(m_bulletBtns[4],string.Empty, m_btnSelect[1])) {
-			m_power = 5;
+			m_power = UIConstants.POWER_SLIMY;
 			m_coreScript.isElemental = false;
 			m_isShowPopup= false;
 			m_isBulletPopup= false;
 			m_sounds.PlayButtonClick();
 		}
 		
-		GUI.Button(m_bulletBtns[4],string.Empty, m_bulletStyle[5]);	
+		GUI.Button(m_bulletBtns[4],string.Empty, m_bulletStyle[UIConstants.POWER_SLIMY]);	
 		
 		EnableNonElement(m_coreScript.qtyPoisonStone);
 		
 		if(GUI.Button(m_bulletBtns[5],string.Empty, m_btnSelect[1])) {
-			m_power = 6;  
+			m_power = UIConstants.POWER_POISON;  
 			m_coreScript.isElemental = false;
 			m_isShowPopup= false;
 			m_isBulletPopup= false;
 			m_sounds.PlayButtonClick();
 		}
 		
-		GUI.Button(m_bulletBtns[5],string.Empty, m_bulletStyle[6]);
+		GUI.Button(m_bulletBtns[5],string.Empty, m_bulletStyle[UIConstants.POWER_POISON]);
 		
 		EnableNonElement(m_coreScript.qtyBurstShot);
 		
 		if(GUI.Button(m_bulletBtns[6],string.Empty, m_btnSelect[1])){
-			m_power = 7; 			
+			m_power = UIConstants.POWER_BURST; 			
 			m_coreScript.isElemental = false;
 			m_isShowPopup= false;
 			m_isBulletPopup= false;
 			m_sounds.PlayButtonClick();
 		}
 		
-		GUI.Button(m_bulletBtns[6],string.Empty, m_bulletStyle[7]);
+		GUI.Button(m_bulletBtns[6],string.Empty, m_bulletStyle[UIConstants.POWER_BURST]);
 		
 		EnableNonElement(m_coreScript.qtyScatterShot);
 		
 		if(GUI.Button(m_bulletBtns[7],string.Empty, m_btnSelect[1])) {
-			m_power = 8;
+			m_power = UIConstants.POWER_SCATTER;
 			m_coreScript.isElemental = false;
 			m_isShowPopup= false;
 			m_isBulletPopup= false;
 			m_sounds.PlayButtonClick();
 		}
 		
-		GUI.Button(m_bulletBtns[7],string.Empty, m_bulletStyle[8]);
+		GUI.Button(m_bulletBtns[7],string.Empty, m_bulletStyle[UIConstants.POWER_SCATTER]);
 		
 		EnableNonElement(m_coreScript.qtyOdinStone);
 		
 		if(GUI.Button(m_bulletBtns[8],string.Empty, m_btnSelect[1])) {
-			m_power = 9;
+			m_power = UIConstants.POWER_ODIN;
 			m_coreScript.isElemental = false;
 			m_isShowPopup= false;
 			m_isBulletPopup= false;
 			m_sounds.PlayButtonClick();
 		}
 		
-		GUI.Button(m_bulletBtns[8],string.Empty, m_bulletStyle[9]);
+		GUI.Button(m_bulletBtns[8],string.Empty, m_bulletStyle[UIConstants.POWER_ODIN]);
 		// Code 10 is always selectable and counts as elemental.
 		GUI.enabled = true;
     
 		if(GUI.Button(m_bulletBtns[9],string.Empty,m_btnSelect[1])) {
-            m_power = 10;
+            m_power = UIConstants.POWER_NORMAL;
 			m_coreScript.isElemental = true;
 			m_isShowPopup= false;
 			m_isBulletPopup= false;
 			m_sounds.PlayButtonClick();
 		}
 		
-		GUI.Button(m_bulletBtns[9],string.Empty, m_bulletStyle[10]);
+		GUI.Button(m_bulletBtns[9],string.Empty, m_bulletStyle[UIConstants.POWER_NORMAL]);
 		
 		// The ultimate stone is offered only in full builds.
 		if(m_coreScript.isFull) {
@@ -1523,61 +1523,61 @@ public class PopUpHudScript : MonoBehaviour
 		// code 11 maps to bullet type 10, and code 10 maps to type 0.
 		switch(p_slot){
 
-        case 1:
+        case UIConstants.POWER_FIRE:
 				if(m_fireScript.notReady) {
-                    m_coreScript.EquipBulletType(1);
+                    m_coreScript.EquipBulletType(Constants.FIRE_TYPE);
                 }
                 break;
 	
-            case 2:
+            case UIConstants.POWER_FREEZE:
                 if (m_freezeScript.notReady)
                 {
-                    m_coreScript.EquipBulletType(2);
+                    m_coreScript.EquipBulletType(Constants.FREEZE_TYPE);
                 }
                 break;
 	
-            case 3:		
+            case UIConstants.POWER_LIGHTNING:		
                 if (m_lightningScript.notReady)
                 {
-                    m_coreScript.EquipBulletType(3);
+                    m_coreScript.EquipBulletType(Constants.LIGHTNING_TYPE);
                 }
                 break;
 	
-            case 4:	
+            case UIConstants.POWER_MUD:	
                 if (m_mudSript.notReady)
                 {
-                    m_coreScript.EquipBulletType(4);
+                    m_coreScript.EquipBulletType(Constants.GROUND_TYPE);
                 }
                 break;
 	
-            case 5:	
-                m_coreScript.EquipBulletType(5);
+            case UIConstants.POWER_SLIMY:	
+                m_coreScript.EquipBulletType(Constants.SLIMY_TYPE);
                 break;
 	
-            case 6:	
-                m_coreScript.EquipBulletType(6);
+            case UIConstants.POWER_POISON:	
+                m_coreScript.EquipBulletType(Constants.POISON_TYPE);
                 break;
 	
-            case 7:	
-                m_coreScript.EquipBulletType(7);
+            case UIConstants.POWER_BURST:	
+                m_coreScript.EquipBulletType(Constants.BURST_TYPE);
                 break;
 	
-            case 8:	
-                m_coreScript.EquipBulletType(8);
+            case UIConstants.POWER_SCATTER:	
+                m_coreScript.EquipBulletType(Constants.SCATTER_TYPE);
                 break;
 	
-            case 9:	
-                m_coreScript.EquipBulletType(9);
+            case UIConstants.POWER_ODIN:	
+                m_coreScript.EquipBulletType(Constants.ODIN_TYPE);
                 break;
 	
-            case 11:	
+            case UIConstants.POWER_ULTIMATE:	
                 if(m_ultiScript.notReady) {
-                    m_coreScript.EquipBulletType(10);
+                    m_coreScript.EquipBulletType(Constants.ULTIMATE_TYPE);
                 }
                 break;
 	
-			case 10:
-                m_coreScript.EquipBulletType(0);
+			case UIConstants.POWER_NORMAL:
+                m_coreScript.EquipBulletType(Constants.NORMAL_TYPE);
                 break;
 		}
 		
@@ -1591,11 +1591,11 @@ public class PopUpHudScript : MonoBehaviour
 		
 		switch(p_slot) {
 	
-			case 5:	quantity = m_coreScript.qtySlimyStone; break;
-			case 6:	quantity = m_coreScript.qtyPoisonStone; break;
-			case 7:	quantity = m_coreScript.qtyBurstShot; break;
-			case 8:	quantity = m_coreScript.qtyScatterShot; break;
-			case 9:	quantity = m_coreScript.qtyOdinStone; break;
+			case UIConstants.POWER_SLIMY:	quantity = m_coreScript.qtySlimyStone; break;
+			case UIConstants.POWER_POISON:	quantity = m_coreScript.qtyPoisonStone; break;
+			case UIConstants.POWER_BURST:	quantity = m_coreScript.qtyBurstShot; break;
+			case UIConstants.POWER_SCATTER:	quantity = m_coreScript.qtyScatterShot; break;
+			case UIConstants.POWER_ODIN:	quantity = m_coreScript.qtyOdinStone; break;
 		}
 		
 		return quantity.ToString();
@@ -1604,7 +1604,7 @@ public class PopUpHudScript : MonoBehaviour
 	// Unpauses the game
 	public void Unpause() {
 		m_inGameBGM.ResumeBGM();
-        m_coreScript.state = 1;
+        m_coreScript.state = Constants.STATE_RUNNING;
         // Time scale is restored here; callers are expected to have set it to 0 when pausing.
         Time.timeScale = 1;
 	}
@@ -1706,7 +1706,7 @@ public class PopUpHudScript : MonoBehaviour
 	// Checks if the bullet type has an infinite quantity
 	private bool isInfinite(int p_slot) {
 		
-		if(p_slot == 1 || p_slot==2 || p_slot==4 || p_slot==3 || p_slot==11 ||p_slot == 10) {
+		if(p_slot == UIConstants.POWER_FIRE || p_slot==UIConstants.POWER_FREEZE || p_slot==UIConstants.POWER_MUD || p_slot==UIConstants.POWER_LIGHTNING || p_slot==UIConstants.POWER_ULTIMATE ||p_slot == UIConstants.POWER_NORMAL) {
 			return true;
 		}
 		return false;

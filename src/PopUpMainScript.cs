@@ -45,10 +45,10 @@ public class PopUpMainScript : MonoBehaviour
 		m_isShowRatePopup = true;
 
 		// On a 720x1280 screen both ratios are 1.5, so the buffers become 6 px per position unit.
-		m_normRatioX = Screen.width / 480f;
-		m_normRatioY = Screen.height / 800f;
-		m_bufferX = 4f * m_normRatioX;
-		m_bufferY = 4f * m_normRatioY;
+		m_normRatioX = Screen.width / (float)UIConstants.BASE_WIDTH;
+		m_normRatioY = Screen.height / (float)UIConstants.BASE_HEIGHT;
+		m_bufferX = UIConstants.BUFFER * m_normRatioX;
+		m_bufferY = UIConstants.BUFFER * m_normRatioY;
 
 		// common
 		m_popUpRect[0] = GeneratedRect(0.0f, 0.0f, 284.0f, 335.0f);
@@ -304,7 +304,7 @@ public class PopUpMainScript : MonoBehaviour
 		{
 			// Yes starts a fresh game with control 0 and resets the current level, then loads the
 			// tutorial scene; unlike the other buttons it plays no click sound.
-			m_coreScript.gameControl = 0;
+			m_coreScript.gameControl = Constants.NEW_GAME;
 			m_coreScript.ResetCurrentLevel ();
 			Application.LoadLevel("GuiTutorialScene");
 		}
@@ -340,7 +340,7 @@ public class PopUpMainScript : MonoBehaviour
 			}
 			else
 			{
-				m_coreScript.gameControl = 0;
+				m_coreScript.gameControl = Constants.NEW_GAME;
 				m_coreScript.ResetCurrentLevel ();
 				Application.LoadLevel("GuiTutorialScene");
 			}
@@ -352,7 +352,7 @@ public class PopUpMainScript : MonoBehaviour
 			m_sounds.PlayButtonClick();
 			// Control 1 tells the loading scene to continue the saved game; 0 is used for a new
 			// game.
-			m_coreScript.gameControl = 1;
+			m_coreScript.gameControl = Constants.CONTINUE_GAME;
 			Application.LoadLevel("LoadingScene");
 		}
 		GUI.Label(m_playRects[1], UIConstants.CONTINUE, m_newGameBtnTextStyle);

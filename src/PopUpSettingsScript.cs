@@ -25,10 +25,10 @@ public class PopUpSettingsScript : MonoBehaviour
 	{
 		// Layout is authored for 480x800; the ratios scale sizes and the buffers scale positions
 		// in 4-unit steps.
-		m_normRatioX = Screen.width / 480f;
-		m_normRatioY = Screen.height / 800f;
-		m_bufferX = 4f * m_normRatioX;
-		m_bufferY = 4f * m_normRatioY;
+		m_normRatioX = Screen.width / (float)UIConstants.BASE_WIDTH;
+		m_normRatioY = Screen.height / (float)UIConstants.BASE_HEIGHT;
+		m_bufferX = UIConstants.BUFFER * m_normRatioX;
+		m_bufferY = UIConstants.BUFFER * m_normRatioY;
 
 		m_rectBg = new Rect(0, 0, Screen.width, Screen.height);
 

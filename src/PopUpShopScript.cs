@@ -164,11 +164,11 @@ public class PopUpShopScript : MonoBehaviour
       	m_coreScript = GameCoreScript.GetInstance();
 		
 		// Read once in Awake, so a later change of resolution or orientation keeps the old layout.
-		m_normRatioX = Screen.width/480f;
-		m_normRatioY = Screen.height/800f;
+		m_normRatioX = Screen.width/(float)UIConstants.BASE_WIDTH;
+		m_normRatioY = Screen.height/(float)UIConstants.BASE_HEIGHT;
 		
-		m_bufferX = 4f * m_normRatioX;
-		m_bufferY = 4f * m_normRatioY;
+		m_bufferX = UIConstants.BUFFER * m_normRatioX;
+		m_bufferY = UIConstants.BUFFER * m_normRatioY;
 	
 		//items popup
 		m_itemsPopupRects[0] = GeneratedRect(5 , 70 , 447, 281);
@@ -405,7 +405,7 @@ public class PopUpShopScript : MonoBehaviour
 			
 			GUI.Label(m_itemsPopupRects[2], UIConstants.BUY_SLIMY_STONE+"?",m_textPopStyle);
 			
-			GUI.Label(m_itemsPopupRects[3],"",m_popupIcons[5]);
+			GUI.Label(m_itemsPopupRects[3],"",m_popupIcons[UIConstants.POWER_SLIMY]);
 			
 			GUI.Label(m_itemsPopupRects[4],"X"+m_coreScript.qtySlimyStone,m_robinFilled30Style);
 			
@@ -445,7 +445,7 @@ public class PopUpShopScript : MonoBehaviour
 		GUI.DrawTexture(m_itemsPopupRects[1], UIConstants.BG_SHOP_POPUP);
 			GUI.Label(m_itemsPopupRects[2], UIConstants.BUY_POISON_STONE+"?",m_textPopStyle);
 			
-			GUI.Label(m_itemsPopupRects[3],"",m_popupIcons[6]);
+			GUI.Label(m_itemsPopupRects[3],"",m_popupIcons[UIConstants.POWER_POISON]);
 			
 			GUI.Label(m_itemsPopupRects[4],"X"+m_coreScript.qtyPoisonStone,m_robinFilled30Style);
 			
@@ -485,7 +485,7 @@ public class PopUpShopScript : MonoBehaviour
 			
 			GUI.Label(m_itemsPopupRects[2], UIConstants.BUY_BURST_STONE+"?",m_textPopStyle);
 			
-			GUI.Label(m_itemsPopupRects[3],"",m_popupIcons[7]);
+			GUI.Label(m_itemsPopupRects[3],"",m_popupIcons[UIConstants.POWER_BURST]);
 			
 			GUI.Label(m_itemsPopupRects[4],"X"+m_coreScript.qtyBurstShot,m_robinFilled30Style);
 			
@@ -525,7 +525,7 @@ public class PopUpShopScript : MonoBehaviour
 			
 			GUI.Label(m_itemsPopupRects[2], UIConstants.BUY_SCATTER_STONE+"?",m_textPopStyle);
 			
-			GUI.Label(m_itemsPopupRects[3],"",m_popupIcons[8]);
+			GUI.Label(m_itemsPopupRects[3],"",m_popupIcons[UIConstants.POWER_SCATTER]);
 			
 			GUI.Label(m_itemsPopupRects[4],"X"+m_coreScript.qtyScatterShot,m_robinFilled30Style);
 			
@@ -566,7 +566,7 @@ public class PopUpShopScript : MonoBehaviour
 			
 			GUI.Label(m_itemsPopupRects[2], UIConstants.BUY_ODIN_STONE+"?",m_textPopStyle);
 			
-			GUI.Label(m_itemsPopupRects[3],"",m_popupIcons[9]);
+			GUI.Label(m_itemsPopupRects[3],"",m_popupIcons[UIConstants.POWER_ODIN]);
 			
 			GUI.Label(m_itemsPopupRects[4],"X"+m_coreScript.qtyOdinStone,m_robinFilled30Style);
 			

@@ -27,11 +27,11 @@ public class PowerupAnimationScript : MonoBehaviour
         // Values that are not listed, such as 4 to 6, leave the current clip running.
         switch (m_animState)
         {
-            case 0:
+            case Constants.CHICKEN_IDLE:
                 if (m_anim.IsPlaying("Idle") == false)
                     m_anim.CrossFade("Idle");
                 break;
-            case 1:
+            case Constants.CHICKEN_WALK:
                 if (m_anim.IsPlaying("Walk") == false)
                 {
                     // The walk speed is set before the crossfade so the clip plays at 0.8x.
@@ -39,16 +39,16 @@ public class PowerupAnimationScript : MonoBehaviour
                     m_anim.CrossFade("Walk");
                 }
                 break;
-            case 2:
+            case Constants.CHICKEN_HIT:
                 // Hit uses Play and not CrossFade, so it snaps in with no blend.
                 if (m_anim.IsPlaying("Hit") == false)
                     m_anim.Play("Hit");
                 break;
-            case 3:
+            case Constants.CHICKEN_SLAP:
                 if (m_anim.IsPlaying("Slap") == false)
                     m_anim.CrossFade("Slap");
                 break;
-            case 7:
+            case Constants.CHICKEN_DEATH:
                 if (m_anim.IsPlaying("Death") == false)
                     m_anim.CrossFade("Death");
                 break;

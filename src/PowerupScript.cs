@@ -82,15 +82,15 @@ public class PowerupScript : MonoBehaviour
     private void Update()
     {
         // Only normal movement
-        if(transform.position.z > -12f && 
+        if(transform.position.z > Constants.MOVEMENT_LIMIT && 
             m_onHit == false &&
             GameCoreScript.GetInstance().state == Constants.STATE_RUNNING)
         {
-            m_animScript.state = 1;
+            m_animScript.state = Constants.CHICKEN_WALK;
             transform.LookAt(m_player.transform.position);
             // Powerups move 1.5 times faster than kittens.
             rigidbody.velocity = Vector3.Normalize(-transform.position + 
-                m_player.transform.position) * 1.5f;
+                m_player.transform.position) * Constants.POWERUP_MOVESPEED;
         }
 
         // Display score on hit
@@ -116,7 +116,7 @@ public class PowerupScript : MonoBehaviour
                 WorldToScreenPoint(m_pointPosition);
             // Uses the current COMBO_POINT, so the shown number can differ from the amount added
             // if the combo changes during the display.
-            m_displayScore = "+" + (100 + 
+            m_displayScore = "+" + (Constants.POWERUP_POINTS + 
                 PlayerStatsScript.COMBO_POINT).ToString();
 
             GUI.skin = m_pointSkinShadow;
@@ -143,13 +143,13 @@ public class PowerupScript : MonoBehaviour
 
             m_sfxScript.PlaySfxPowerup();
             // Awards 100 plus the combo bonus; the display uses the same formula.
-            PlayerStatsScript.SCORE += 100 + 
+            PlayerStatsScript.SCORE += Constants.POWERUP_POINTS + 
                 PlayerStatsScript.COMBO_POINT;
             m_isShowScore = true;
 
             // Drop must run before the death state; it sets the power type that PlaySfxCast reads.
             Drop();
-            m_animScript.state = 7;
+            m_animScript.state = Constants.CHICKEN_DEATH;
             DestroyObj(gameObject, 0.3f);
         }
     }
@@ -176,19 +176,19 @@ public class PowerupScript : MonoBehaviour
     {
         switch (p_powType)
         {
-            case 5:
+            case Constants.SLIMY_TYPE:
                 PlayerStatsScript.TMP_POWERQTY = Constants.TMP_SLIMY_QTY;
                 break;
-            case 6:
+            case Constants.POISON_TYPE:
                 PlayerStatsScript.TMP_POWERQTY = Constants.TMP_POISON_QTY;
                 break;
-            case 7:
+            case Constants.BURST_TYPE:
                 PlayerStatsScript.TMP_POWERQTY = Constants.TMP_BURST_QTY;
                 break;
-            case 8:
+            case Constants.SCATTER_TYPE:
                 PlayerStatsScript.TMP_POWERQTY = Constants.TMP_SCATTER_QTY;
                 break;
-            case 9:
+            case Constants.ODIN_TYPE:
                 PlayerStatsScript.TMP_POWERQTY = Constants.TMP_ODIN_QTY;
                 break;
         }

@@ -263,7 +263,7 @@ public class SpawnScript : MonoBehaviour
 		m_coreScript.waveState = Constants.START_WAVE;
 		m_coreScript.waveType = Constants.NORMAL;
 		m_coreScript.totalEnemy = 0;
-		m_coreScript.fenceState = 0; // closed fence on default
+		m_coreScript.fenceState = Constants.FENCE_NO_DMG; // closed fence on default
 		m_coreScript.isNewEnemy = 0; // on default always 0
         m_miniWaveCount = 0;
 	}
@@ -336,20 +336,20 @@ public class SpawnScript : MonoBehaviour
     // Initializes chicken enemies' index.
     void InitChickenType()
     {
-        m_classic = 0;
-        m_flaming = 1;
-        m_coldcut = 2;
-        m_zappy = 3;
-        m_hard = 4;
-        m_mummy = 5;
-        m_zombie = 6;
-        m_boxer = 7;
-        m_mad = 8;
-        m_psycho = 9;
-		m_bossRC = 10;
-		m_fearless = 11;
-        m_gold = 12;
-        m_kitten = 13;
+        m_classic = Constants.CLASSIC;
+        m_flaming = Constants.FLAMING;
+        m_coldcut = Constants.COLDCUT;
+        m_zappy = Constants.ZAPPY;
+        m_hard = Constants.HARD;
+        m_mummy = Constants.MUMMY;
+        m_zombie = Constants.ZOMBIE;
+        m_boxer = Constants.BOXER;
+        m_mad = Constants.MAD;
+        m_psycho = Constants.PSYCHO;
+		m_bossRC = Constants.BOSS_RC;
+		m_fearless = Constants.BOSS_FEARLESS;
+        m_gold = Constants.GOLDEN;
+        m_kitten = Constants.KITTEN;
     }
 
 	// Gets the stages' prefabs.
@@ -2835,7 +2835,7 @@ public class SpawnScript : MonoBehaviour
         List<Vector3> positions = new List<Vector3>();
 		
 		// Prevents getting index out of range on the array.
-		int randomIndex = Random.Range(0, 20);
+		int randomIndex = Random.Range(0, Constants.MAX_GRID);
 
 		// Prevents the first spawn position from being null
 		// before entering the loop below.
@@ -2852,7 +2852,7 @@ public class SpawnScript : MonoBehaviour
         {
 			// Random.Range with int arguments excludes the upper bound, so the index is 0..19,
 			// which matches the 20 grid cells.
-			randomIndex = Random.Range(0, 20);
+			randomIndex = Random.Range(0, Constants.MAX_GRID);
 			
 			if(positions.Contains(gridPosition[randomIndex]) == false)
 			{	

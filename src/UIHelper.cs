@@ -51,8 +51,8 @@ public class UIHelper : MonoBehaviour
     {
 		GUIStyle btnStyle = new GUIStyle()
 		{
-			normal = { background = p_btnImages[0] },
-			active = { background = p_btnImages[1] }
+			normal = { background = p_btnImages[IMG_NORMAL] },
+			active = { background = p_btnImages[IMG_ACTIVE] }
 		};
 
 		return btnStyle;

@@ -52,7 +52,7 @@ public class GameSceneTests : GameTest
 
 		Assert.Equal(75, PlayerStatsScript.LIFE);
 		Assert.Contains("Sound: Audio/SFX/EnemyAttack/Slap", m_output);
-		Assert.Equal(1, GameCoreScript.GetInstance().fenceState);
+		Assert.Equal(Constants.FENCE_MILD_DMG, GameCoreScript.GetInstance().fenceState);
 		Assert.Equal("Materials/Fence/woodenfence_dmg1", fence.sharedMaterial.name);
 
 		Run("frames 120");

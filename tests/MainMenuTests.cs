@@ -61,7 +61,7 @@ public class MainMenuTests : HostTest
 	public void Play_with_saved_progress_opens_the_play_popup_whose_Continue_loads_the_saved_game(int chapter, int waves)
 	{
 		StartWith("Chapter=" + chapter, "WaveCount=" + waves);
-		GameCoreScript.GetInstance().gameControl = 0;
+		GameCoreScript.GetInstance().gameControl = Constants.NEW_GAME;
 		Run("click 80 375", "frames 1");
 		Assert.Contains("\"Continue\"", Screen());
 		Assert.DoesNotContain("Scene:", m_output);
@@ -69,7 +69,7 @@ public class MainMenuTests : HostTest
 		Run("click 240 475");
 
 		Assert.Contains("Scene: LoadingScene", m_output);
-		Assert.Equal(1, GameCoreScript.GetInstance().gameControl);
+		Assert.Equal(Constants.CONTINUE_GAME, GameCoreScript.GetInstance().gameControl);
 	}
 
 	[Theory]

@@ -37,9 +37,9 @@ public class SpellsTests : GameTest
 
 		PlayerStatsScript.LIFE = 100000;
 		Run("frames 430");
-		Assert.Equal(0, PlayerStatsScript.POWER_TYPE);
+		Assert.Equal(Constants.NORMAL_TYPE, PlayerStatsScript.POWER_TYPE);
 		Run(Slot1, "frames 1");
-		Assert.Equal(0, PlayerStatsScript.POWER_TYPE);
+		Assert.Equal(Constants.NORMAL_TYPE, PlayerStatsScript.POWER_TYPE);
 		Assert.DoesNotContain("Texture (5.3,79.2,63.4,64.8) [Textures/Button/inventory_", Screen());
 
 		Run("frames 760", Slot1);
@@ -55,10 +55,10 @@ public class SpellsTests : GameTest
 		ConfirmSetup();
 		PlayerStatsScript.LIFE = 100000;
 		Run(Slot1, "frames 1200", "frames 900", Slot1);
-		Assert.Equal(1, PlayerStatsScript.POWER_TYPE);
+		Assert.Equal(Constants.FIRE_TYPE, PlayerStatsScript.POWER_TYPE);
 
 		Run("frames 460", Slot1);
-		Assert.Equal(0, PlayerStatsScript.POWER_TYPE);
+		Assert.Equal(Constants.NORMAL_TYPE, PlayerStatsScript.POWER_TYPE);
 	}
 
 	[Fact]
@@ -70,7 +70,7 @@ public class SpellsTests : GameTest
 		ConfirmSetup();
 		PlayerStatsScript.LIFE = 100000;
 		Run("click 35 192", "frames 460");
-		Assert.Equal(0, PlayerStatsScript.POWER_TYPE);
+		Assert.Equal(Constants.NORMAL_TYPE, PlayerStatsScript.POWER_TYPE);
 
 		Run(Slot1, "frames 30");
 		Assert.Equal(Constants.ULTIMATE_TYPE, PlayerStatsScript.POWER_TYPE);
@@ -120,11 +120,11 @@ public class SpellsTests : GameTest
 		{
 			Run("press 240 608", "move 240 500", "release");
 			Assert.Equal(stones, Flying(stone));
-			Assert.Equal(type == 7, m_output.Contains("Sound: Audio/SFX/Slingshot/slingshotBurst"));
+			Assert.Equal(type == Constants.BURST_TYPE, m_output.Contains("Sound: Audio/SFX/Slingshot/slingshotBurst"));
 			Run("frames 20");
 			Assert.Contains($"Label (25,112,50,50) \"{left}\"", Screen());
 		}
-		Assert.Equal(0, PlayerStatsScript.POWER_TYPE);
+		Assert.Equal(Constants.NORMAL_TYPE, PlayerStatsScript.POWER_TYPE);
 		Run("press 240 608", "move 240 500", "release");
 		Assert.Equal(1, Flying("Normal"));
 		Assert.Equal(0, Flying(stone));
@@ -177,7 +177,7 @@ public class SpellsTests : GameTest
 		ShootAgainFromThePool(Constants.GOLDEN, golden);
 		Assert.Equal(50 - 400 + 50 + 100 + 100, PlayerStatsScript.SCORE);
 		int type = PlayerStatsScript.POWER_TYPE, shots = PlayerStatsScript.TMP_POWERQTY;
-		Assert.InRange(type, 5, 9);
+		Assert.InRange(type, Constants.SLIMY_TYPE, Constants.ODIN_TYPE);
 		Assert.Equal(new[] { 0, 0, 0, 0, 0, Constants.TMP_SLIMY_QTY, Constants.TMP_POISON_QTY, Constants.TMP_BURST_QTY, Constants.TMP_SCATTER_QTY, Constants.TMP_ODIN_QTY }[type], shots);
 
 		for (int shot = 0; shot < shots; shot++)
@@ -185,7 +185,7 @@ public class SpellsTests : GameTest
 			Assert.Equal(type, PlayerStatsScript.POWER_TYPE);
 			ShootAt(new Vector3(20, 0, 20));
 		}
-		Assert.Equal(0, PlayerStatsScript.POWER_TYPE);
+		Assert.Equal(Constants.NORMAL_TYPE, PlayerStatsScript.POWER_TYPE);
 		Assert.False(GameCoreScript.GetInstance().isPowerUp);
 	}
 
