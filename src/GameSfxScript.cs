@@ -9,7 +9,7 @@ public class GameSfxScript : MonoBehaviour {
 	private OptionsSettings m_settings;
 	
 	/// <summary>
-	/// SFX UnityEngine.AudioClips
+	/// SFX audio clips
 	/// </summary>
 	
 	private AudioClip m_gameSfxKitten;

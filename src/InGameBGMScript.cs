@@ -8,12 +8,12 @@ public class InGameBGMScript : MonoBehaviour
 	private GameCoreScript m_coreScript;
 	private OptionsSettings m_settings;
 	/// <summary>
-	/// unityEngine.AudioSources.
+	/// Audio sources.
 	/// </summary>
 	private AudioSource m_audioSource;
 
 	/// <summary>
-	/// unityEngine.AudioClips.
+	/// Audio clips.
 	/// </summary>
 	private AudioClip m_bgmNormal;
 	private AudioClip m_bgmRiver;
@@ -26,7 +26,7 @@ public class InGameBGMScript : MonoBehaviour
 	private AudioClip m_bgmBoss2;
 
 	//
-	// Unity UnityEngine.Component.UnityEngine.GameObject Methods
+	// Unity MonoBehaviour Methods
 	//
 	void Awake()
 	{

@@ -7,20 +7,20 @@ public class MusicScript : MonoBehaviour
 {
 	private OptionsSettings m_settings;
 	/// <summary>
-	/// unityEngine.AudioSources.
+	/// Audio sources.
 	/// </summary>
 	private AudioSource m_audioSource;
 
 	
 	/// <summary>
-	/// unityEngine.AudioClips.
+	/// Audio clips.
 	/// </summary>
 	private AudioClip m_bgmMenu;
 	private AudioClip m_bgmGameover;
 	private AudioClip m_bgmVictory;
 	
 	//
-	// Unity UnityEngine.Component.UnityEngine.GameObject Methods
+	// Unity MonoBehaviour Methods
 	//
 	void Awake()
 	{

@@ -65,7 +65,7 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		// State of the current frame, set by Engine.BeginFrame from the host's one event.
+		// State of the current frame, set by Engine.Frame from the host's one event.
 		internal static bool s_down, s_held, s_up;
 		internal static bool s_releasedThisFrame;
 		internal static Vector2 s_guiPoint;
